@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Has no members. Attaching it adds no behaviour.
+/// </summary>
+public class SteamManager : MonoBehaviour { }
