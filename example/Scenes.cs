@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using static Host.Kit;
+
+namespace Host
+{
+    /// <summary>
+    /// Builds each scene's objects when it loads, as the scene files would hold them. A name
+    /// without a builder loads as an empty scene, and says so.
+    /// </summary>
+    public static partial class Scenes
+    {
+        static readonly Dictionary<string, Action> named = new Dictionary<string, Action>
+        {
+            { "Setup", Setup },
+            { "Intro", Intro },
+        };
+
+        static readonly List<KeyValuePair<Regex, Action<Match>>> kinds = new List<KeyValuePair<Regex, Action<Match>>>();
+
+        public static void Install() { SceneManager.sceneLoaded += (scene, mode) => Build(scene.name); }
+
+        static void Build(string name)
+        {
+            if (named.TryGetValue(name, out Action build)) { build(); return; }
+            foreach (var kind in kinds)
+            {
+                Match m = kind.Key.Match(name);
+                if (m.Success) { kind.Value(m); return; }
+            }
+            Console.WriteLine("Scene \"" + name + "\" has no builder: it loads as an empty scene.");
+        }
+
+        static void Setup()
+        {
+            Obj("Setup UI", null, typeof(SetupUI));
+        }
+
+        static void Intro()
+        {
+            Transform canvas = Ui("Canvas").transform;
+            var triangles = new SpriteRenderer[3];
+            var animations = new Animation[3];
+            for (int i = 0; i < 3; i++)
+            {
+                GameObject t = Obj("Triangle " + (i + 1), null, typeof(SpriteRenderer), typeof(Animation));
+                triangles[i] = t.GetComponent<SpriteRenderer>();
+                animations[i] = t.GetComponent<Animation>();
+            }
+            GameObject intro = Obj("Intro", null, typeof(AudioSource), typeof(Intro));
+            intro.GetComponent<AudioSource>().clip = Blank<AudioClip>("Intro Sound");
+            intro.GetComponent<Intro>()
+                .Set("triangles", triangles)
+                .Set("animations", animations)
+                .Set("audioSource", intro.GetComponent<AudioSource>())
+                .Set("loadingText", (RectTransform)Label("Loading Text", canvas, "Loading...").transform)
+                .Set("gameSceneName", "Main Menu");
+        }
+    }
+}

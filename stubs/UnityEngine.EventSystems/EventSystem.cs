@@ -1,0 +1,29 @@
+// Stand-in for Unity's event system: the selected object and the navigation switch, and the
+// pointer-down handler that the host's click calls. Not Unity itself.
+namespace UnityEngine.EventSystems
+{
+    public class EventSystem : MonoBehaviour
+    {
+        public static EventSystem current { get; private set; }
+        public bool sendNavigationEvents = true;
+        public GameObject currentSelectedGameObject { get; private set; }
+
+        void OnEnable() { current = this; }
+
+        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
+    }
+
+    public class BaseEventData { }
+
+    public class PointerEventData : BaseEventData
+    {
+        public PointerEventData(EventSystem eventSystem) { }
+    }
+
+    public interface IEventSystemHandler { }
+
+    public interface IPointerDownHandler : IEventSystemHandler
+    {
+        void OnPointerDown(PointerEventData eventData);
+    }
+}

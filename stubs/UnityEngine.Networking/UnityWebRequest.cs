@@ -1,0 +1,66 @@
+// Stand-in for Unity's UnityWebRequest: a real HTTP GET with HttpClient. The environment variable
+// PROGRAM_WEB_REDIRECT ("https://from.example=http://127.0.0.1:8000") points a URL's scheme and
+// host at another base address. Not Unity itself.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine.Networking
+{
+    public class DownloadHandler
+    {
+        public string text { get; internal set; } = "";
+    }
+
+    public class UnityWebRequestAsyncOperation : AsyncOperation { }
+
+    public class UnityWebRequest : IDisposable
+    {
+        public const string RedirectVariable = "PROGRAM_WEB_REDIRECT";
+        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+
+        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
+
+        public string url { get; private set; }
+        public Result result { get; private set; } = Result.InProgress;
+        public string error { get; private set; }
+        public DownloadHandler downloadHandler { get; } = new DownloadHandler();
+
+        public static UnityWebRequest Get(string uri) { return new UnityWebRequest { url = uri }; }
+
+        static string Redirected(string uri)
+        {
+            string setting = Environment.GetEnvironmentVariable(RedirectVariable);
+            int split = setting == null ? -1 : setting.IndexOf('=');
+            if (split < 0) return uri;
+            string from = setting.Substring(0, split).TrimEnd('/'), to = setting.Substring(split + 1).TrimEnd('/');
+            return uri.StartsWith(from + "/", StringComparison.OrdinalIgnoreCase) ? to + uri.Substring(from.Length) : uri;
+        }
+
+        /// <summary>The operation is done when the response or the failure has come.</summary>
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            var op = new UnityWebRequestAsyncOperation();
+            Task.Run(async () =>
+            {
+                try
+                {
+                    using (HttpResponseMessage response = await client.GetAsync(Redirected(url)))
+                    {
+                        downloadHandler.text = await response.Content.ReadAsStringAsync();
+                        if (response.IsSuccessStatusCode) result = Result.Success;
+                        else { result = Result.ProtocolError; error = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase; }
+                    }
+                }
+                catch (Exception e)
+                {
+                    result = Result.ConnectionError;
+                    error = e.Message;
+                }
+            }).ContinueWith(t => { op.progress = 1; op.isDone = true; });
+            return op;
+        }
+
+        public void Dispose() { }
+    }
+}

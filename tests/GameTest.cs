@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from a fresh engine, fresh script statics and a fresh persistent data folder,
+/// and reads what the game logs.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "program-test-" + Guid.NewGuid().ToString("N"));
+    readonly StringWriter log = new StringWriter();
+    readonly TextWriter console = Console.Out;
+
+    protected GameTest()
+    {
+        Directory.CreateDirectory(dataPath);
+        Console.SetOut(log);
+        ResetScriptStatics();
+        Engine.Reset(dataPath);
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        Engine.Reset(dataPath);
+        Directory.Delete(dataPath, true);
+    }
+
+    /// <summary>The scripts' static fields back at their initial values, as in a new process.</summary>
+    static void ResetScriptStatics()
+    {
+        foreach (Type t in Game.Scripts.GetTypes().Where(t => !t.ContainsGenericParameters))
+        {
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            t.TypeInitializer?.Invoke(null, null);
+        }
+    }
+
+    protected string Log { get { return log.ToString(); } }
+
+    /// <summary>Starts the game at scene, through the host's builders, and runs its first frame.</summary>
+    protected void Start(string scene)
+    {
+        Game.Start(scene, dataPath);
+        Engine.Frames(1);
+    }
+
+    /// <summary>Quits as the player does, then starts a second run on the same data.</summary>
+    protected void Restart(string scene)
+    {
+        Engine.Shutdown();
+        ResetScriptStatics();
+        Start(scene);
+    }
+
+    protected static void Frames(int n) { Engine.Frames(n); }
+    protected static void Run(string command) { Commands.Run(command); }
+    protected static GameObject Find(string name) { return GameObject.Find(name); }
+    protected static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
+    protected static string SceneName { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
+
+    /// <summary>No script threw.</summary>
+    protected static void NoErrors() { Assert.Empty(Engine.errors.Select(e => e.ToString())); }
+}
