@@ -17,9 +17,14 @@ namespace Host
         {
             { "Setup", Setup },
             { "Intro", Intro },
+            { "Main Menu", MainMenu },
         };
 
-        static readonly List<KeyValuePair<Regex, Action<Match>>> kinds = new List<KeyValuePair<Regex, Action<Match>>>();
+        /// <summary>Level kinds: each holds what every level of its kind has.</summary>
+        static readonly List<KeyValuePair<Regex, Action<Match>>> kinds = new List<KeyValuePair<Regex, Action<Match>>>
+        {
+            new KeyValuePair<Regex, Action<Match>>(new Regex(@"^W([1-9])L([1-9]|10)$"), WorldLevel),
+        };
 
         public static void Install() { SceneManager.sceneLoaded += (scene, mode) => Build(scene.name); }
 
@@ -32,6 +37,20 @@ namespace Host
                 if (m.Success) { kind.Value(m); return; }
             }
             Console.WriteLine("Scene \"" + name + "\" has no builder: it loads as an empty scene.");
+        }
+
+        /// <summary>"Player Controls Manager" under its parent, as the menu holds it. Its Awake keeps the parent across loads, so a scene makes one only where none came along.</summary>
+        static void PlayerControls()
+        {
+            if (GameObject.Find("Player Controls Manager") != null) return;
+            Obj("Player Controls Manager", Obj("Player Controls").transform, typeof(PlayerControlsManager));
+        }
+
+        /// <summary>The unlock counters and their writer, which the menu and every level hold.</summary>
+        static void SaveObjects()
+        {
+            Obj("Save Progress", null, typeof(SaveProgress));
+            Obj("Save Data Writer", null, typeof(SaveDataWriter));
         }
 
         static void Setup()
