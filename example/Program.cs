@@ -86,7 +86,8 @@ namespace Host
             string value = rest.Substring(split + 1);
             var slider = go.GetComponent<Slider>();
             var dropdown = go.GetComponent<Dropdown>();
-            if (slider != null) slider.value = float.Parse(value, CultureInfo.InvariantCulture);
+            if ((slider ?? (Selectable)dropdown)?.interactable == false) Console.WriteLine("\"" + go.name + "\" can't be used");
+            else if (slider != null) slider.value = float.Parse(value, CultureInfo.InvariantCulture);
             else if (dropdown != null) dropdown.value = int.Parse(value);
             else Console.WriteLine("\"" + go.name + "\" has no slider or dropdown");
         }

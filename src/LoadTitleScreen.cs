@@ -12,7 +12,7 @@ public class LoadTitleScreen : MonoBehaviour
         yield return null;
 
         //Begin to load the Scene asynchronously
-        AsyncOperation ao = SceneManager.LoadSceneAsync("Title Screen");
+        AsyncOperation ao = SceneManager.LoadSceneAsync("Main Menu");
         //Don't let Scene activate until user presses the space bar
         ao.allowSceneActivation = false;
         // While activation is held back, progress stops at 0.9 and isDone stays false. So this
