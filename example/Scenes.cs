@@ -24,6 +24,8 @@ namespace Host
         static readonly List<KeyValuePair<Regex, Action<Match>>> kinds = new List<KeyValuePair<Regex, Action<Match>>>
         {
             new KeyValuePair<Regex, Action<Match>>(new Regex(@"^W([1-9])L([1-9]|10)$"), WorldLevel),
+            new KeyValuePair<Regex, Action<Match>>(new Regex(@"^LP1L([1-9]|[12][0-9]|30)$"), CompanionLevel),
+            new KeyValuePair<Regex, Action<Match>>(new Regex(@"^LP2L([1-9]|10)$"), ResetLevel),
         };
 
         public static void Install() { SceneManager.sceneLoaded += (scene, mode) => Build(scene.name); }

@@ -328,7 +328,7 @@ public class TitleScreen : MonoBehaviour {
 
         // Clearing this first blocks Cancel from starting a second exit while this one runs.
         GameObject.Find("Level Select Canvas").GetComponent<UIColors>().changeBackgroundColor = false;
-        if (levelSelectCanvas.GetComponent<LevelSelectMenu>().pack != 1) {
+        if (levelSelectCanvas.GetComponent<LevelSelectMenu>().pack != 0) {
             yield return StartCoroutine(SelectDefaultPackReal());
         }
 
