@@ -1199,13 +1199,13 @@ public class UniversalControls : MonoBehaviour
 	}
 
 	/// <summary>
-	/// WaitForSeconds resumes no earlier than the next frame, so entries 0 to 7 set during the
+	/// WaitForSeconds resumes no earlier than the next frame, so all nine entries set during the
 	/// first frame are cleared.
 	/// </summary>
 	public IEnumerator DisableJump()
 	{
 		yield return new WaitForSeconds(0.001f);
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < 9; i++)
 		{
 			takeJumpCommand[i] = false;
 		}
@@ -1758,15 +1758,15 @@ public class UniversalControls : MonoBehaviour
 
 	public void MuteButton()
 	{
-		// Toggles the Mute key and the button sprite: sOff when muted, sOn otherwise.
-		if(PlayerPrefs.GetInt("Mute") == 0)
+		// Toggles the MuteSetting key and the button sprite: sOff when muted, sOn otherwise.
+		if(PlayerPrefs.GetInt("MuteSetting") == 0)
 		{
-			PlayerPrefs.SetInt("Mute", 1);
+			PlayerPrefs.SetInt("MuteSetting", 1);
 			GameObject.Find("Mute Button").GetComponent<Image>().sprite = sOff;
 		}
 		else
 		{
-			PlayerPrefs.SetInt("Mute", 0);
+			PlayerPrefs.SetInt("MuteSetting", 0);
 			GameObject.Find("Mute Button").GetComponent<Image>().sprite = sOn;
 		}
 	}

@@ -33,32 +33,35 @@ public abstract class GameTest : IDisposable
         Directory.Delete(dataPath, true);
     }
 
+    /// <summary>The scripts' static fields as a new process has them, read before any test runs (a type initializer runs only once).</summary>
+    static readonly (FieldInfo field, object value)[] initialStatics = Game.Scripts.GetTypes()
+        .Where(t => !t.ContainsGenericParameters)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly)
+        .Select(f => (f, f.GetValue(null))).ToArray();
+
     /// <summary>The scripts' static fields back at their initial values, as in a new process.</summary>
     static void ResetScriptStatics()
     {
-        foreach (Type t in Game.Scripts.GetTypes().Where(t => !t.ContainsGenericParameters))
-        {
-            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            t.TypeInitializer?.Invoke(null, null);
-        }
+        foreach (var (field, value) in initialStatics) field.SetValue(null, value);
     }
 
     protected string Log { get { return log.ToString(); } }
 
-    /// <summary>Starts the game at scene, through the host's builders, and runs its first frame.</summary>
-    protected void Start(string scene)
+    /// <summary>Starts the game at scene, through the host's builders, and runs its first frame; addToScene makes objects that the loaded scene holds as well.</summary>
+    protected void Start(string scene, Action addToScene = null)
     {
         Game.Start(scene, dataPath);
+        if (addToScene != null) Engine.Build(addToScene);
         Engine.Frames(1);
     }
 
     /// <summary>Quits as the player does, then starts a second run on the same data.</summary>
-    protected void Restart(string scene)
+    protected void Restart(string scene, Action addToScene = null)
     {
         Engine.Shutdown();
         ResetScriptStatics();
-        Start(scene);
+        Start(scene, addToScene);
     }
 
     protected static void Frames(int n) { Engine.Frames(n); }
