@@ -10,9 +10,15 @@ public static class AchievementManager {
 
 	[RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.AfterSceneLoad)]
 	public static void Setup() {
+		Social.localUser.Authenticate(success => Debug.Log("Achievements sign-in: " + success));
 	}
     
+	/// <summary>
+	/// Hands the achievement on to the platform: the mobile id on a mobile platform, else the
+	/// desktop id.
+	/// </summary>
 	public static void UnlockAchievement (int id, string idM, string idS) {
+		Social.ReportProgress(Application.isMobilePlatform ? idM : idS, 100.0, success => { });
     }
 	
 	/// <summary>

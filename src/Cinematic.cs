@@ -446,7 +446,7 @@ public class Cinematic : MonoBehaviour {
 		}
 		GameObject.Find("Health").GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 		GameObject.Find("Canvas").GetComponent<UniversalControls>().AbilitiesCheck();
-		UniversalControls.steamAllowed = false;
+		UniversalControls.summonAllowed = false;
 		GameObject.Find("Canvas").GetComponent<UniversalControls>().DisableSummonButton();
 		playingCinematic = false;
 		Destroy(gameObject.GetComponent<BoxCollider2D>());

@@ -9,6 +9,7 @@ public class SimpleAnimation : MonoBehaviour
     {
         // One small rightward push at start; the object needs a Rigidbody2D.
         gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(0.03f, 0));
+        StartCoroutine(SimpleAnimationCoroutine());
     }
 
 

@@ -46,6 +46,7 @@ namespace UnityEngine
             PlayerPrefs.Reset();
             SceneManagement.SceneManager.Reset();
             Random.Reset();
+            Social.Reset();
             Physics2D.Reset();
             Screen.Reset();
             AudioListener.volume = 1;
