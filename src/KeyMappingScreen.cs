@@ -588,7 +588,7 @@ public class KeyMappingScreen : MonoBehaviour
     /// <summary>
     /// Stores the new value in pcm and refreshes its label. The keyboard and controller chains are
     /// separate ifs, but entry names are distinct, so at most one branch runs. A name that matches
-    /// no branch changes nothing, yet PlayerPrefs.Save still runs.
+    /// no branch changes nothing in pcm, yet is still stored and saved under its PlayerPrefs key.
     /// </summary>
     public void ChangeKeyMapping(string mappingToChangeTo)
     {
@@ -709,8 +709,9 @@ public class KeyMappingScreen : MonoBehaviour
             pcm.pauseButtonController = mappingToChangeTo;
             pauseButtonControllerDisplay.text = FindJoystickButtonMatch(mappingToChangeTo);
         }
-        // Save only writes out what PlayerPrefs already holds; nothing in this method sets a
-        // PlayerPrefs key.
+        // Stored under the entry name with its first letter upper-cased, e.g. "JumpKeyboardKeyCode",
+        // the key that PlayerControlsManager.Awake reads back at the next launch.
+        PlayerPrefs.SetString(char.ToUpper(selectedMapping[0]) + selectedMapping.Substring(1), mappingToChangeTo);
         PlayerPrefs.Save();
     }
 
