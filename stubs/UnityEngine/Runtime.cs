@@ -222,19 +222,34 @@ namespace UnityEngine
 
     public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
 
+    /// <summary>As Unity's player does, keeps the window's size and mode in PlayerPrefs under its own keys and starts from them.</summary>
     public static class Screen
     {
         public static int width = 1920;
         public static int height = 1080;
-        public static bool fullScreen = true;
+        static bool full = true;
         public static FullScreenMode fullScreenMode = FullScreenMode.FullScreenWindow;
+
+        public static bool fullScreen
+        {
+            get { return full; }
+            set { full = value; PlayerPrefs.SetInt("Screenmanager Is Fullscreen mode", value ? 1 : 0); }
+        }
 
         public static void SetResolution(int w, int h, bool fullscreen)
         {
             width = w; height = h; fullScreen = fullscreen;
+            PlayerPrefs.SetInt("Screenmanager Resolution Width", w);
+            PlayerPrefs.SetInt("Screenmanager Resolution Height", h);
         }
 
-        internal static void Reset() { width = 1920; height = 1080; fullScreen = true; fullScreenMode = FullScreenMode.FullScreenWindow; }
+        internal static void Reset()
+        {
+            width = PlayerPrefs.GetInt("Screenmanager Resolution Width", 1920);
+            height = PlayerPrefs.GetInt("Screenmanager Resolution Height", 1080);
+            full = PlayerPrefs.GetInt("Screenmanager Is Fullscreen mode", 1) == 1;
+            fullScreenMode = full ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed;
+        }
     }
 
     public static class QualitySettings
