@@ -21,7 +21,8 @@ namespace Host
         static void MainMenu()
         {
             Color accent = new Color(26f / 255f, 165f / 255f, 221f / 255f);
-            Obj("Main Camera", null, typeof(Camera), typeof(AudioListener), typeof(MainMenu43Support)).At(0, 0, -10);
+            // The blob's layer is left to the metaball camera, until the settings switch metaballs off.
+            Obj("Main Camera", null, typeof(Camera), typeof(AudioListener), typeof(MainMenu43Support)).At(0, 0, -10).GetComponent<Camera>().cullingMask = ~(1 << PlayerLayer);
             GameObject metaballCamera = Obj("Metaball Camera", null, typeof(Camera)).At(0, 0, -10);
             Obj("EventSystem", null, typeof(EventSystem));
             for (int i = 1; i <= 3; i++) Obj("Primary Color " + i, null, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().color = accent;
@@ -42,7 +43,7 @@ namespace Host
             Button("Settings Button", titleScreen, title.SettingsButtonFunctionActivationFunction).At(0, -50);
             Button("Credits Button", titleScreen, title.CreditsButtonFunctionActivationFunction).At(0, -75);
             Button("Exit Button", titleScreen, title.ExitButton).At(0, -100);
-            Button("News Button", titleScreen, () => news.ShowNewsNotification()).At(300, -100);
+            Button("News Button", titleScreen, () => news.ShowNewsNotification(true)).At(300, -100); // opens the panel and fetches the news again
             Label("Copyright", titleScreen).At(0, -200);
 
             Transform credits = Ui("Credits Screen", c).transform;

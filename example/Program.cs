@@ -1,10 +1,15 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -29,7 +34,7 @@ namespace Host
     /// <summary>The typed commands, one a line.</summary>
     public static class Commands
     {
-        public const string Help = "commands: frames N | click NAME | set NAME VALUE | press KEY | release KEY | tap KEY | touch A B [stay] | show NAME | scene | pref KEY | quit";
+        public const string Help = "commands: frames N | click NAME | set NAME VALUE | press KEY | release KEY | tap KEY | touch A B [stay] | show NAME | scene | pref KEY | axis NAME VALUE | pads [NAME, NAME...] | quit";
 
         /// <summary>Runs one command; false once the game has quit.</summary>
         public static bool Run(string line)
@@ -51,6 +56,8 @@ namespace Host
                 case "show": Show(rest); break;
                 case "scene": Console.WriteLine("scene: " + SceneManager.GetActiveScene().name); break;
                 case "pref": Pref(rest); break;
+                case "axis": Input.SetAxis(rest.Substring(0, rest.LastIndexOf(' ')), float.Parse(rest.Substring(rest.LastIndexOf(' ') + 1), CultureInfo.InvariantCulture)); break;
+                case "pads": Input.SetJoystickNames(rest.Length == 0 ? new string[0] : rest.Split(',').Select(n => n.Trim()).ToArray()); break;
                 case "quit": Application.Quit(); break;
                 default: Console.WriteLine(Help); break;
             }
@@ -160,12 +167,49 @@ namespace Host
     {
         public static int Main()
         {
+            Process news = StartNewsServer();
             Game.Start();
             Console.WriteLine(Commands.Help);
             string line;
             while ((line = Console.ReadLine()) != null && Commands.Run(line)) { }
             Engine.Shutdown();
+            StopNewsServer(news);
             return 0;
+        }
+
+        /// <summary>
+        /// Unless PROGRAM_WEB_REDIRECT is set: the news host's stand-in, python3's http.server over the
+        /// news folder copied from stubs/news, on a free loopback port, and the variable pointing there.
+        /// Its shell stops it when the host's end of its input closes, also when the host is killed.
+        /// </summary>
+        public static Process StartNewsServer()
+        {
+            if (Environment.GetEnvironmentVariable(UnityEngine.Networking.UnityWebRequest.RedirectVariable) != null) return null;
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            string loopback = IPAddress.Loopback.ToString();
+            free.Stop();
+            var start = new ProcessStartInfo("sh") { RedirectStandardInput = true };
+            foreach (string a in new[] { "-c", "python3 -m http.server --bind \"$1\" \"$2\" --directory \"$3\" >/dev/null 2>&1 & read x; kill $!", "sh", loopback, port.ToString(), Path.Combine(AppContext.BaseDirectory, "news") })
+                start.ArgumentList.Add(a);
+            Process server = Process.Start(start);
+            for (int i = 0; i < 100; i++)
+            {
+                try { new TcpClient(loopback, port).Dispose(); break; }
+                catch (SocketException) { Thread.Sleep(50); }
+            }
+            Environment.SetEnvironmentVariable(UnityEngine.Networking.UnityWebRequest.RedirectVariable, "https://game-news.example=http://" + loopback + ":" + port);
+            return server;
+        }
+
+        /// <summary>Stops a server that StartNewsServer started (null: none), and clears the variable it set.</summary>
+        public static void StopNewsServer(Process server)
+        {
+            if (server == null) return;
+            server.StandardInput.Close();
+            server.WaitForExit();
+            Environment.SetEnvironmentVariable(UnityEngine.Networking.UnityWebRequest.RedirectVariable, null);
         }
     }
 }

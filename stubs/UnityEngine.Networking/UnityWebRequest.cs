@@ -37,7 +37,10 @@ namespace UnityEngine.Networking
             return uri.StartsWith(from + "/", StringComparison.OrdinalIgnoreCase) ? to + uri.Substring(from.Length) : uri;
         }
 
-        /// <summary>The operation is done when the response or the failure has come.</summary>
+        /// <summary>
+        /// Waits for the response or the failure, so the operation is done when this returns and a
+        /// coroutine that yields it goes on at the next frame, however fast the host runs frames.
+        /// </summary>
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
             var op = new UnityWebRequestAsyncOperation();
@@ -57,7 +60,7 @@ namespace UnityEngine.Networking
                     result = Result.ConnectionError;
                     error = e.Message;
                 }
-            }).ContinueWith(t => { op.progress = 1; op.isDone = true; });
+            }).ContinueWith(t => { op.progress = 1; op.isDone = true; }).Wait();
             return op;
         }
 
