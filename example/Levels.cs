@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -20,7 +21,6 @@ namespace Host
         /// </summary>
         static void WorldLevel(Match name)
         {
-            string world = name.Groups[1].Value, level = name.Groups[2].Value;
             PlayerControls();
             SaveObjects();
             Transform liquid0 = Player();
@@ -31,22 +31,87 @@ namespace Host
             camera.GetComponent<FollowPlayer>().player = liquid0;
             camera.GetComponent<Grayscale>().enabled = false;
             Obj("Metaball Camera", null, typeof(Camera), typeof(MetaballEffect), typeof(PlayerMetaballColorSetup)).At(0, 0, -10);
-            Obj("EventSystem", null, typeof(EventSystem));
-
-            Obj("Floor", null, typeof(BoxCollider2D)).Tagged("Floor").At(15, -0.5f).GetComponent<BoxCollider2D>().size = new Vector2(32, 1);
-            Obj("Left Wall", null, typeof(BoxCollider2D)).Tagged("Wall").At(-0.5f, 5).GetComponent<BoxCollider2D>().size = new Vector2(1, 10);
-            Obj("Right Wall", null, typeof(BoxCollider2D)).Tagged("Wall").At(30.5f, 5).GetComponent<BoxCollider2D>().size = new Vector2(1, 10);
-
-            GameObject checkpoint = Obj("Checkpoint", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(CheckPoint)).At(12, 1);
-            checkpoint.GetComponent<BoxCollider2D>().isTrigger = true;
-            checkpoint.GetComponent<AudioSource>().clip = Blank<AudioClip>("Checkpoint Sound");
+            Ground();
+            Checkpoint();
             Transform exit = Obj("Exit").At(25, 1).transform;
             Obj("Exit Door", exit, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(ExitLevelDoor)).GetComponent<BoxCollider2D>().isTrigger = true;
             Obj("Door Top", exit, typeof(SpriteRenderer)).At(0, 1);
 
-            // The rings that the W4L1 and W7L1 cutscenes take away; UniversalControls reads their colliders.
-            if (world == "4" && level == "1") Obj("Steam Ring", null, typeof(BoxCollider2D)).At(8, 1).GetComponent<BoxCollider2D>().isTrigger = true;
-            if (world == "7" && level == "1") Obj("Steam Ring Loss", null, typeof(BoxCollider2D)).At(8, 1).GetComponent<BoxCollider2D>().isTrigger = true;
+            if (cutscenes.TryGetValue(name.Value, out string ring)) Cutscene(ring);
+            if (hints.TryGetValue(name.Value, out string[] hint))
+                for (int i = 0; i < hint.Length; i += 2) Label(hint[i], null, hint[i + 1]).At(4 + i, 3).AddComponent<GuideTextChanger>();
+            if (name.Value == "W9L10") Finale(liquid0);
+        }
+
+        /// <summary>The cutscene (Cinematic) of the levels that grant or take an ability; UniversalControls reads the W4L1 and W7L1 rings' colliders.</summary>
+        static readonly Dictionary<string, string> cutscenes = new Dictionary<string, string>
+        {
+            { "W2L1", "Steam Ring" }, { "W4L1", "Steam Ring" }, { "W6L1", "Summon Ring" },
+            { "W7L1", "Steam Ring Loss" }, { "W8L1", "Switch Ring Loss" }, { "W9L1", "Summon Ring Loss" },
+        };
+
+        /// <summary>The hints that GuideTextChanger keeps or swaps for a pad's, by scene name: name, keyboard text.</summary>
+        static readonly Dictionary<string, string[]> hints = new Dictionary<string, string[]>
+        {
+            { "W2L1", new[] { "Steam Guide Text", "Z" } },
+            { "W4L1", new[] { "Switch Guide Text", "X" } },
+            { "W6L2", new[] { "Summon Guide Text", "C" } },
+            { "W9L7", new[] { "Guide Text Fly", "Fly", "Guide Text Fly Controller", "Fly" } },
+        };
+
+        static GameObject playerEndBeam;
+
+        /// <summary>The cutscene's trigger ring, which plays its own music, and the "Cinematic Edges" that it shows.</summary>
+        static void Cutscene(string ring)
+        {
+            GameObject trigger = Obj(ring, null, typeof(BoxCollider2D), typeof(AudioSource), typeof(Cinematic)).At(8, 1);
+            trigger.GetComponent<BoxCollider2D>().isTrigger = true;
+            trigger.GetComponent<AudioSource>().clip = Blank<AudioClip>(ring + " Music");
+            Ui("Cinematic Edges", null, typeof(Animation));
+        }
+
+        /// <summary>
+        /// W9L10's ending: "Door" (PreFinalLevel), which the player's touch sends flying into "Final Level"
+        /// (FinalLevel), with the texts that fade, the hidden cat, "lol youre ded" held in place and the end beam.
+        /// </summary>
+        static void Finale(Transform liquid0)
+        {
+            Obj("Door", null, typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(PreFinalLevel)).At(18, 1);
+            GameObject cat = Obj("Final Companion", null, typeof(SpriteRenderer), typeof(BoxCollider2D)).At(28, 1);
+            Obj("lol youre ded", null, typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(BoxCollider2D)).At(22, 8)
+                .GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            GameObject end = Label("End Text", null).At(18, 4);
+            end.GetComponent<Text>().color = new Color(1, 1, 1, 0);
+            if (!playerEndBeam) playerEndBeam = Prefab("Player End Beam", typeof(SpriteRenderer), typeof(PlayerEndBeam));
+
+            GameObject finale = Obj("Final Level", null, typeof(BoxCollider2D), typeof(AudioSource), typeof(FinalLevel)).At(21, 3);
+            finale.GetComponent<AudioSource>().clip = Blank<AudioClip>("Final Sound");
+            FinalLevel f = finale.GetComponent<FinalLevel>();
+            f.companionSprite = cat.GetComponent<SpriteRenderer>();
+            f.companionCollider = cat.GetComponent<BoxCollider2D>();
+            f.liquid0 = liquid0;
+            for (int i = 1; i <= 11; i++) f.Set("text" + i, Label("Final Text " + i, null).At(2 * i, 6).GetComponent<Text>());
+            f.textEnd = end.GetComponent<Text>();
+            f.textEndTransform = (RectTransform)end.transform;
+            f.companionText = Label("Companion Text", null).GetComponent<Text>();
+            f.playerEndBeam = playerEndBeam;
+        }
+
+        /// <summary>The event system, the floor and the two walls.</summary>
+        static void Ground()
+        {
+            Obj("EventSystem", null, typeof(EventSystem));
+            Obj("Floor", null, typeof(BoxCollider2D)).Tagged("Floor").At(15, -0.5f).GetComponent<BoxCollider2D>().size = new Vector2(32, 1);
+            Obj("Left Wall", null, typeof(BoxCollider2D)).Tagged("Wall").At(-0.5f, 5).GetComponent<BoxCollider2D>().size = new Vector2(1, 10);
+            Obj("Right Wall", null, typeof(BoxCollider2D)).Tagged("Wall").At(30.5f, 5).GetComponent<BoxCollider2D>().size = new Vector2(1, 10);
+        }
+
+        /// <summary>The blob's checkpoint.</summary>
+        static void Checkpoint()
+        {
+            GameObject checkpoint = Obj("Checkpoint", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(CheckPoint)).At(12, 1);
+            checkpoint.GetComponent<BoxCollider2D>().isTrigger = true;
+            checkpoint.GetComponent<AudioSource>().clip = Blank<AudioClip>("Checkpoint Sound");
         }
 
         /// <summary>"Player" with the nine pieces in a 3x3 blob (Liquid 8 in the middle, 0 to 7 where their opening pushes send them), the cat riding Liquid 0, the features and lights.</summary>
@@ -157,7 +222,9 @@ namespace Host
             Button("Exit Button", pause, controls.ExitButton);
             Button("Mute Button", pause, controls.MuteButton).GetComponent<Image>().sprite = controls.sOn;
 
-            Ui("Loading Image", canvas, typeof(Image), typeof(LoadingImage));
+            // Its parent blanks its sprite in LP1L1 to LP1L10.
+            Transform loading = Ui("Loading Image Parent", canvas, typeof(LoadingImageParent)).transform;
+            Ui("Loading Image", loading, typeof(Image), typeof(LoadingImage)).GetComponent<Image>().sprite = Blank<Sprite>("Loading Image");
         }
 
         /// <summary>A touch button with its label, which UniversalControls shows and hides with it.</summary>

@@ -18,6 +18,9 @@ namespace Host
             { "Setup", Setup },
             { "Intro", Intro },
             { "Main Menu", MainMenu },
+            { "Credits", MainCredits },
+            { "LP1 Credits", CompanionCredits },
+            { "LP2 Credits", ResetCredits },
         };
 
         /// <summary>Level kinds: each holds what every level of its kind has.</summary>

@@ -18,6 +18,7 @@ public class LP1End : MonoBehaviour {
 		Destroy(GameObject.Find("Level Pack 1 Audio"));
 		yield return new WaitForSeconds(1f);
 		GameObject.Find("Save Progress").GetComponent<SaveProgress>().levelUnlockCompanion = 30;
+		SaveDataWriter.SaveProgress();
 		AchievementManager.UnlockAchievement(0, "ACHIEVEMENT_ID_PLACEHOLDER_LP1_3", "COMPLETE_LP1_3");
 		SceneManager.LoadScene("LP1 Credits");
 	}

@@ -73,9 +73,9 @@ public class LevelPackAudio : MonoBehaviour
 
     public void FixedUpdate()
     {
-        // Only the title screen ends this player; other non-level scenes loaded later leave it
+        // Only the menu ends this player; other non-level scenes loaded later leave it
         // playing.
-        if (SceneManager.GetActiveScene().name == "Title Screen")
+        if (SceneManager.GetActiveScene().name == "Main Menu")
         {
             Destroy(this.gameObject);
         }
