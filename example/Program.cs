@@ -105,6 +105,8 @@ namespace Host
             bool stay = rest.EndsWith(" stay");
             if (stay) rest = rest.Substring(0, rest.Length - 5).Trim();
             var quoted = Regex.Matches(rest, "\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            string unquoted = Regex.Replace(rest, "\"[^\"]+\"", " ").Trim();
+            if (quoted.Count == 1 && unquoted.Length > 0) quoted.Insert(rest.StartsWith("\"") ? 1 : 0, unquoted);
             string[] words = rest.Split(' ');
             for (int i = 1; quoted.Count < 2 && i < words.Length; i++)
             {

@@ -161,9 +161,11 @@ namespace UnityEngine
 
         static readonly List<Contact> contacts = new List<Contact>();
 
-        /// <summary>The host's contact: a and b touch in the next frame; with stay they keep touching.</summary>
+        /// <summary>The host's contact: a and b touch in the next frame; with stay they keep touching, until a touch without stay parts them.</summary>
         public static void Touch(GameObject a, GameObject b, bool stay = false)
         {
+            Contact held = contacts.Find(c => c.stay && c.entered && ((c.a == a && c.b == b) || (c.a == b && c.b == a)));
+            if (held != null && !stay) { held.stay = false; return; }
             contacts.Add(new Contact { a = a, b = b, stay = stay });
         }
 
@@ -175,9 +177,10 @@ namespace UnityEngine
             Vector2 dir = direction.normalized;
             RaycastHit2D best = new RaycastHit2D();
             float nearest = float.PositiveInfinity;
-            foreach (Collider2D c in Object.FindObjectsOfType<Collider2D>())
+            foreach (GameObject g in Engine.objects)
+            foreach (Component component in g.components)
             {
-                if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
+                if (!(component is Collider2D c) || !c.enabled || c.destroyed || (layerMask & (1 << g.layer)) == 0 || !g.activeInHierarchy) continue;
                 float? t = c.Cast(origin, dir, distance);
                 if (t.HasValue && t.Value < nearest)
                 {
