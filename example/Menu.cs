@@ -29,7 +29,6 @@ namespace Host
             Obj("Player");
             AudioSource menuMusic = Obj("Menu Music", null, typeof(AudioSource)).GetComponent<AudioSource>();
             menuMusic.clip = Blank<AudioClip>("Menu Music");
-            menuMusic.loop = true;
             menuMusic.Play(); // it plays on awake, as the scene's source does
 
             GameObject canvas = Ui("Canvas", null, typeof(TitleScreen));

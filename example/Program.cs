@@ -121,12 +121,7 @@ namespace Host
         static void Pref(string key)
         {
             if (!PlayerPrefs.HasKey(key)) Console.WriteLine(key + ": (none)");
-            else
-            {
-                string s = PlayerPrefs.GetString(key, null);
-                int i = PlayerPrefs.GetInt(key, int.MinValue);
-                Console.WriteLine(key + ": " + (s ?? (i != int.MinValue ? i.ToString() : PlayerPrefs.GetFloat(key).ToString(CultureInfo.InvariantCulture))));
-            }
+            else Console.WriteLine(key + ": " + (PlayerPrefs.GetString(key, null) ?? PlayerPrefs.GetInt(key).ToString()));
         }
 
         /// <summary>The object's state, and its components' public fields.</summary>

@@ -13,16 +13,12 @@ namespace UnityEngine.EventSystems
         public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
     }
 
-    public class BaseEventData { }
-
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
         public PointerEventData(EventSystem eventSystem) { }
     }
 
-    public interface IEventSystemHandler { }
-
-    public interface IPointerDownHandler : IEventSystemHandler
+    public interface IPointerDownHandler
     {
         void OnPointerDown(PointerEventData eventData);
     }

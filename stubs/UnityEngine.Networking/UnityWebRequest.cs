@@ -3,7 +3,6 @@
 // host at another base address. Not Unity itself.
 using System;
 using System.Net.Http;
-using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
@@ -12,18 +11,15 @@ namespace UnityEngine.Networking
         public string text { get; internal set; } = "";
     }
 
-    public class UnityWebRequestAsyncOperation : AsyncOperation { }
-
-    public class UnityWebRequest : IDisposable
+    public class UnityWebRequest
     {
         public const string RedirectVariable = "PROGRAM_WEB_REDIRECT";
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
-        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
+        public enum Result { InProgress, Success, ConnectionError, ProtocolError }
 
-        public string url { get; private set; }
+        string url;
         public Result result { get; private set; } = Result.InProgress;
-        public string error { get; private set; }
         public DownloadHandler downloadHandler { get; } = new DownloadHandler();
 
         public static UnityWebRequest Get(string uri) { return new UnityWebRequest { url = uri }; }
@@ -41,29 +37,21 @@ namespace UnityEngine.Networking
         /// Waits for the response or the failure, so the operation is done when this returns and a
         /// coroutine that yields it goes on at the next frame, however fast the host runs frames.
         /// </summary>
-        public UnityWebRequestAsyncOperation SendWebRequest()
+        public AsyncOperation SendWebRequest()
         {
-            var op = new UnityWebRequestAsyncOperation();
-            Task.Run(async () =>
+            try
             {
-                try
+                using (HttpResponseMessage response = client.GetAsync(Redirected(url)).GetAwaiter().GetResult())
                 {
-                    using (HttpResponseMessage response = await client.GetAsync(Redirected(url)))
-                    {
-                        downloadHandler.text = await response.Content.ReadAsStringAsync();
-                        if (response.IsSuccessStatusCode) result = Result.Success;
-                        else { result = Result.ProtocolError; error = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase; }
-                    }
+                    downloadHandler.text = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+                    result = response.IsSuccessStatusCode ? Result.Success : Result.ProtocolError;
                 }
-                catch (Exception e)
-                {
-                    result = Result.ConnectionError;
-                    error = e.Message;
-                }
-            }).ContinueWith(t => { op.progress = 1; op.isDone = true; }).Wait();
-            return op;
+            }
+            catch (Exception)
+            {
+                result = Result.ConnectionError;
+            }
+            return new AsyncOperation { isDone = true, progress = 1 };
         }
-
-        public void Dispose() { }
     }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine.SocialPlatforms
 {
     public interface ILocalUser
     {
-        bool authenticated { get; }
         void Authenticate(Action<bool> callback);
     }
 }
@@ -20,15 +19,10 @@ namespace UnityEngine
     {
         sealed class LocalUser : ILocalUser
         {
-            public bool authenticated { get; set; }
-            public void Authenticate(Action<bool> callback)
-            {
-                authenticated = true;
-                callback(true);
-            }
+            public void Authenticate(Action<bool> callback) { callback(true); }
         }
 
-        static LocalUser user = new LocalUser();
+        static readonly LocalUser user = new LocalUser();
         /// <summary>The achievement ids reported in this run, in order.</summary>
         public static readonly List<string> reported = new List<string>();
 
@@ -41,10 +35,6 @@ namespace UnityEngine
             callback(true);
         }
 
-        internal static void Reset()
-        {
-            user = new LocalUser();
-            reported.Clear();
-        }
+        internal static void Reset() { reported.Clear(); }
     }
 }

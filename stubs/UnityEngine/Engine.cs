@@ -27,7 +27,7 @@ namespace UnityEngine
         public static readonly List<Exception> errors = new List<Exception>();
         /// <summary>Set by Application.Quit; the host ends its loop.</summary>
         public static bool quitRequested;
-        public static int frameCount;
+        static int frameCount;
 
         /// <summary>Clears every object and all of the stand-in's state, with the persistent data in dataPath.</summary>
         public static void Reset(string dataPath = null)
@@ -55,15 +55,12 @@ namespace UnityEngine
             GUILayout.labels.Clear();
         }
 
-        /// <summary>Loads the first scene, calling the [RuntimeInitializeOnLoadMethod] methods of the given assemblies around it.</summary>
+        /// <summary>Loads the first scene, then calls the [RuntimeInitializeOnLoadMethod] methods of the given assemblies.</summary>
         public static void Boot(string firstScene, params Assembly[] assemblies)
         {
-            var methods = assemblies.SelectMany(a => a.GetTypes())
+            afterSceneLoad.AddRange(assemblies.SelectMany(a => a.GetTypes())
                 .SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                .Where(m => m.GetCustomAttribute<RuntimeInitializeOnLoadMethod>() != null).ToList();
-            foreach (MethodInfo m in methods.Where(m => m.GetCustomAttribute<RuntimeInitializeOnLoadMethod>().loadType == RuntimeInitializeLoadType.BeforeSceneLoad))
-                Call(null, m, null);
-            afterSceneLoad.AddRange(methods.Where(m => m.GetCustomAttribute<RuntimeInitializeOnLoadMethod>().loadType == RuntimeInitializeLoadType.AfterSceneLoad));
+                .Where(m => m.GetCustomAttribute<RuntimeInitializeOnLoadMethod>() != null));
             SceneManagement.SceneManager.LoadScene(firstScene);
             PerformSceneLoad();
         }
@@ -89,7 +86,7 @@ namespace UnityEngine
             for (int i = 0; i < count && !quitRequested; i++) Frame();
         }
 
-        public static void Frame()
+        static void Frame()
         {
             frameCount++;
             Time.Advance(1f / 60);
@@ -375,17 +372,6 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine, string methodName = null)
-        {
-            foreach (Coroutine co in coroutines.Where(c => c.owner == owner))
-            {
-                IEnumerator bottom = co.stack.LastOrDefault();
-                if (routine == null && methodName == null) co.stopped = true;
-                else if (routine != null && bottom == routine) co.stopped = true;
-                else if (methodName != null && bottom != null && bottom.GetType().Name.Contains("<" + methodName + ">")) co.stopped = true;
-            }
-        }
-
         /// <summary>Runs the coroutine until its next wait.</summary>
         static void Step(Coroutine co)
         {
@@ -451,8 +437,7 @@ namespace UnityEngine
                 for (int n = 0; n < 10 && invokes.Contains(i) && Time.time + 1e-5f >= i.next; n++)
                 {
                     if (i.owner.destroyed) { invokes.Remove(i); break; }
-                    if (i.rate < 0) invokes.Remove(i);
-                    else i.next += i.rate > 0 ? i.rate : 1f / 60;
+                    i.next += i.rate > 0 ? i.rate : 1f / 60;
                     if (i.owner.gameObject.activeInHierarchy) Call(i.owner, Message(i.owner.GetType(), i.method), null);
                 }
             }
@@ -500,6 +485,5 @@ namespace UnityEngine
         /// <summary>Every live object, in creation order, for the host's display.</summary>
         public static IEnumerable<GameObject> AllObjects { get { return objects.Where(g => !g.asset); } }
         public static IReadOnlyList<Component> ComponentsOf(GameObject go) { return go.components; }
-        public static bool IsAsset(GameObject go) { return go.asset; }
     }
 }

@@ -73,7 +73,7 @@ namespace UnityEngine
         public static bool anyKey { get { return held.Count > 0; } }
     }
 
-    public enum EventType { KeyDown, KeyUp, Repaint, Layout }
+    public enum EventType { KeyDown, KeyUp, Repaint }
 
     public class Event
     {

@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -37,8 +36,6 @@ namespace UnityEngine
             Engine.ScheduleDestroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -47,13 +44,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Copy(original, null, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Copy(original, position, rotation, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Copy(original, null, null, parent); }
-
-        public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            return Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
-        }
     }
 
     public sealed class GameObject : Object
@@ -66,8 +56,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
         public bool isStatic;
-
-        public GameObject() : this("New Game Object") { }
 
         /// <summary>Passing typeof(RectTransform) gives the object a RectTransform, as a UI object has.</summary>
         public GameObject(string name, params Type[] types)
@@ -108,29 +96,19 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
-        public Component GetComponent(string type) { return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type); }
+        public T GetComponent<T>() { return components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault(); }
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
-        public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        /// <summary>The first one on this object or an active child below it.</summary>
+        public T GetComponentInChildren<T>()
         {
-            var found = new List<T>();
-            foreach (GameObject g in transform.SelfAndDescendants())
-                if (includeInactive || g.activeInHierarchy) found.AddRange(g.GetComponents<T>());
-            return found.ToArray();
+            return transform.SelfAndDescendants().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).FirstOrDefault();
         }
-
-        public void SendMessage(string methodName) { Engine.Send(this, methodName, null); }
 
         /// <summary>Finds an active object by name, in creation order.</summary>
         public static GameObject Find(string name)
         {
             return Engine.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag) { return Engine.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
-        public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
     }
 
     public class Component : Object
@@ -143,12 +121,8 @@ namespace UnityEngine
 
         public bool CompareTag(string t) { return owner.tag == t; }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
-        public Component GetComponent(string type) { return owner.GetComponent(type); }
         public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
-        public void SendMessage(string methodName) { owner.SendMessage(methodName); }
     }
 
     public class Behaviour : Component
@@ -172,24 +146,9 @@ namespace UnityEngine
         internal bool awoken, started, onEnableCalled;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-        public Coroutine StartCoroutine(string methodName)
-        {
-            MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            return StartCoroutine((IEnumerator)m.Invoke(this, null));
-        }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.stopped = true; }
-        public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, routine); }
-        public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, null, methodName); }
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
 
         /// <summary>Calls the named method by reflection after time seconds, then every repeatRate seconds.</summary>
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
-        public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1); }
-        public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
-        public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-        public bool IsInvoking(string methodName) { return Engine.invokes.Any(i => i.owner == this && i.method == methodName); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -204,13 +163,12 @@ namespace UnityEngine
         public RequireComponent(Type type) { }
     }
 
-    public enum RuntimeInitializeLoadType { AfterSceneLoad, BeforeSceneLoad }
+    public enum RuntimeInitializeLoadType { AfterSceneLoad }
 
+    /// <summary>The method runs once, after the first scene has loaded.</summary>
     [AttributeUsage(AttributeTargets.Method)]
     public class RuntimeInitializeOnLoadMethod : Attribute
     {
-        public RuntimeInitializeLoadType loadType;
-        public RuntimeInitializeOnLoadMethod() : this(RuntimeInitializeLoadType.AfterSceneLoad) { }
-        public RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType loadType) { this.loadType = loadType; }
+        public RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType loadType) { }
     }
 }

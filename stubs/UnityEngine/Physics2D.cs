@@ -20,7 +20,6 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 linearVelocity;
-        public float angularVelocity;
         public float mass = 1;
         public float gravityScale = 1;
         public RigidbodyConstraints2D constraints;
@@ -127,14 +126,11 @@ namespace UnityEngine
     {
         public Vector2 point { get; internal set; }
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
     }
 
     public class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
-        public Rigidbody2D rigidbody { get; internal set; }
         /// <summary>The other body's object where it has one, else the other collider's.</summary>
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
@@ -145,10 +141,7 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
-        public Vector2 point { get; internal set; }
-        public float distance { get; internal set; }
         public Transform transform { get { return collider == null ? null : collider.transform; } }
-        public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
     }
 
     public static class Physics2D
@@ -185,7 +178,7 @@ namespace UnityEngine
                 if (t.HasValue && t.Value < nearest)
                 {
                     nearest = t.Value;
-                    best = new RaycastHit2D { collider = c, point = origin + dir * t.Value, distance = t.Value };
+                    best = new RaycastHit2D { collider = c };
                 }
             }
             return best;
@@ -221,9 +214,9 @@ namespace UnityEngine
                 Vector2 point = ((Vector2)self.transform.position + (Vector2)other.transform.position) / 2;
                 arg = new Collision2D
                 {
-                    collider = theirs, otherCollider = own, rigidbody = otherBody,
+                    collider = theirs,
                     gameObject = otherBody != null ? otherBody.gameObject : other,
-                    contacts = new[] { new ContactPoint2D { point = point, collider = theirs, otherCollider = own } },
+                    contacts = new[] { new ContactPoint2D { point = point, collider = theirs } },
                     relativeVelocity = (otherBody != null ? otherBody.linearVelocity : Vector2.zero) - (body != null ? body.linearVelocity : Vector2.zero),
                 };
             }

@@ -11,8 +11,6 @@ namespace UnityEngine
     public class Material : Object
     {
         public Color color = Color.white;
-        public Material() { }
-        public Material(Material source) { name = source.name; color = source.color; }
         /// <summary>"_Color" is the material's main colour.</summary>
         public void SetColor(string propertyName, Color value) { if (propertyName == "_Color") color = value; }
     }
@@ -21,13 +19,8 @@ namespace UnityEngine
     {
         public bool enabled = true;
         Material own;
-        /// <summary>The renderer's own material, made from the shared one on first use, as in Unity.</summary>
-        public Material material
-        {
-            get { return own ?? (own = sharedMaterial == null ? new Material() : new Material(sharedMaterial)); }
-            set { own = value; }
-        }
-        public Material sharedMaterial;
+        /// <summary>The renderer's own material, made on first use.</summary>
+        public Material material { get { return own ?? (own = new Material()); } }
         public int sortingOrder;
     }
 
@@ -82,7 +75,6 @@ namespace UnityEngine
         public AudioClip clip;
         public float pitch = 1;
         public bool mute;
-        public bool loop;
         public bool isPlaying { get; private set; }
         /// <summary>Kept in 0..1, as in Unity.</summary>
         public float volume { get { return level; } set { level = Mathf.Clamp01(value); } }

@@ -17,18 +17,16 @@ namespace UnityEngine
         internal static bool inFixedStep;
         static float frameDelta;
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
+        static float unscaledTime;
         public static float fixedTime { get; internal set; }
         public static float timeScale = 1;
         public static float fixedDeltaTime = 0.02f;
         /// <summary>Inside FixedUpdate this is the fixed step, as in Unity.</summary>
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : frameDelta; } }
-        public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get { return unscaledTime; } }
 
         internal static void Advance(float seconds)
         {
-            unscaledDeltaTime = seconds;
             unscaledTime += seconds;
             frameDelta = seconds * timeScale;
             time += frameDelta;
@@ -36,7 +34,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            time = unscaledTime = fixedTime = frameDelta = unscaledDeltaTime = 0;
+            time = unscaledTime = fixedTime = frameDelta = 0;
             timeScale = 1; fixedDeltaTime = 0.02f; inFixedStep = false;
         }
     }
@@ -85,11 +83,10 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
         public static void LogError(object message) { Console.WriteLine("Error: " + message); }
     }
 
-    /// <summary>Ints, floats and strings, read from and saved to one file under the persistent data path.</summary>
+    /// <summary>Ints and strings, read from and saved to one file under the persistent data path.</summary>
     public static class PlayerPrefs
     {
         static Dictionary<string, object> values;
@@ -106,7 +103,6 @@ namespace UnityEngine
                 {
                     var root = JsonNode.Parse(File.ReadAllText(FilePath)).AsObject();
                     foreach (var p in root["ints"].AsObject()) values[p.Key] = p.Value.GetValue<int>();
-                    foreach (var p in root["floats"].AsObject()) values[p.Key] = p.Value.GetValue<float>();
                     foreach (var p in root["strings"].AsObject()) values[p.Key] = p.Value.GetValue<string>();
                 }
                 return values;
@@ -116,19 +112,17 @@ namespace UnityEngine
         internal static void Reset() { values = null; }
 
         public static void SetInt(string key, int value) { Values[key] = value; }
-        public static void SetFloat(string key, float value) { Values[key] = value; }
         public static void SetString(string key, string value) { Values[key] = value; }
         public static int GetInt(string key, int defaultValue = 0) { return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0) { return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { Values.Remove(key); }
 
         public static void Save()
         {
-            var root = new JsonObject { ["ints"] = new JsonObject(), ["floats"] = new JsonObject(), ["strings"] = new JsonObject() };
+            var root = new JsonObject { ["ints"] = new JsonObject(), ["strings"] = new JsonObject() };
             foreach (var p in Values)
-                root[p.Value is int ? "ints" : p.Value is float ? "floats" : "strings"][p.Key] = JsonUtility.Primitive(p.Value);
+                root[p.Value is int ? "ints" : "strings"][p.Key] = JsonUtility.Primitive(p.Value);
             File.WriteAllText(FilePath, root.ToJsonString());
         }
     }
