@@ -29,11 +29,17 @@ namespace UnityEngine
             return name.StartsWith("JoystickButton") ? "joystick button " + name.Substring("JoystickButton".Length) : name;
         }
 
+        /// <summary>A key by its KeyCode name, else an input button by its name.</summary>
+        static string Identify(string name, out KeyCode key, out bool isKey)
+        {
+            isKey = Enum.TryParse(name, out key) && Enum.IsDefined(typeof(KeyCode), key) && !name.All(char.IsDigit);
+            return isKey ? Id(key) : name;
+        }
+
         /// <summary>Holds a key by its KeyCode name, or an input button by its name.</summary>
         public static void Press(string name)
         {
-            bool isKey = Enum.TryParse(name, out KeyCode key) && Enum.IsDefined(typeof(KeyCode), key) && !name.All(char.IsDigit);
-            string id = isKey ? Id(key) : name;
+            string id = Identify(name, out KeyCode key, out bool isKey);
             if (!held.Add(id)) return;
             down.Add(id);
             if (isKey) guiEvents.Add(new Event { type = EventType.KeyDown, keyCode = key });
@@ -41,8 +47,7 @@ namespace UnityEngine
 
         public static void Release(string name)
         {
-            bool isKey = Enum.TryParse(name, out KeyCode key) && Enum.IsDefined(typeof(KeyCode), key) && !name.All(char.IsDigit);
-            string id = isKey ? Id(key) : name;
+            string id = Identify(name, out KeyCode key, out bool isKey);
             if (!held.Remove(id)) return;
             up.Add(id);
             if (isKey) guiEvents.Add(new Event { type = EventType.KeyUp, keyCode = key });
