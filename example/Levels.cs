@@ -26,10 +26,7 @@ namespace Host
             Transform liquid0 = Player();
             LevelCanvas();
 
-            GameObject camera = Obj("Main Camera", null, typeof(Camera), typeof(AudioListener), typeof(MainCamera),
-                typeof(FollowPlayer), typeof(BloomOptimized), typeof(Grayscale)).At(0, 0, -10);
-            camera.GetComponent<FollowPlayer>().player = liquid0;
-            camera.GetComponent<Grayscale>().enabled = false;
+            LevelCamera(typeof(MainCamera), liquid0);
             Obj("Metaball Camera", null, typeof(Camera), typeof(MetaballEffect), typeof(PlayerMetaballColorSetup)).At(0, 0, -10);
             Ground();
             Checkpoint();
@@ -95,6 +92,15 @@ namespace Host
             f.textEndTransform = (RectTransform)end.transform;
             f.companionText = Label("Companion Text", null).GetComponent<Text>();
             f.playerEndBeam = playerEndBeam;
+        }
+
+        /// <summary>"Main Camera" with the level's camera script, following Liquid 0, with its bloom and the grey effect (on while the cat is controlled).</summary>
+        static void LevelCamera(System.Type script, Transform liquid0)
+        {
+            GameObject camera = Obj("Main Camera", null, typeof(Camera), typeof(AudioListener), script,
+                typeof(FollowPlayer), typeof(BloomOptimized), typeof(Grayscale)).At(0, 0, -10);
+            camera.GetComponent<FollowPlayer>().player = liquid0;
+            camera.GetComponent<Grayscale>().enabled = false;
         }
 
         /// <summary>The event system, the floor and the two walls.</summary>

@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -98,18 +97,15 @@ namespace Host
         {
             if (musicPrefab) return musicPrefab;
             musicPrefab = Prefab("Music", typeof(AudioSource), typeof(MusicControl));
-            MusicControl control = musicPrefab.GetComponent<MusicControl>();
-            foreach (FieldInfo f in typeof(MusicControl).GetFields())
-                if (f.FieldType == typeof(AudioClip)) f.SetValue(control, Blank<AudioClip>(f.Name));
+            Blanks<AudioClip>(musicPrefab.GetComponent<MusicControl>());
             return musicPrefab;
         }
 
-        static Toggle MenuToggle(string name, Transform parent, bool isOn, UnityAction onChange)
+        static void MenuToggle(string name, Transform parent, bool isOn, UnityAction onChange)
         {
             Toggle toggle = Ui(name, parent, typeof(Image), typeof(Toggle)).GetComponent<Toggle>();
             toggle.isOn = isOn;
             toggle.onValueChanged.AddListener(on => onChange());
-            return toggle;
         }
 
         static Slider MenuSlider(string name, Transform parent, float min, float max, UnityAction onChange)
@@ -283,8 +279,7 @@ namespace Host
             Label("Loading Text", t).At(0, -250).GetComponent<Text>().enabled = false;
             Button("Level Select Back Button", t, title.ExitLevelSelectButton).At(-400, 250);
 
-            foreach (FieldInfo f in typeof(LevelSelectMenu).GetFields())
-                if (f.FieldType == typeof(Sprite)) f.SetValue(menu, Blank<Sprite>(f.Name));
+            Blanks<Sprite>(menu);
             colors.mainCamera = GameObject.Find("Main Camera");
             colors.levelSelectCanvas = canvas;
             colors.worldSelectBackground = worlds.GetComponent<Image>();

@@ -82,10 +82,7 @@ namespace Host
             if (name.Groups[1].Value == "1")
                 Label("Goodbye Text", GameObject.Find("Canvas").transform, "Goodbye.").GetComponent<Text>().color = new Color(1, 1, 1, 0);
 
-            GameObject camera = Obj("Main Camera", null, typeof(Camera), typeof(AudioListener), typeof(LP2Camera),
-                typeof(FollowPlayer), typeof(BloomOptimized), typeof(Grayscale)).At(0, 0, -10);
-            camera.GetComponent<FollowPlayer>().player = liquid0;
-            camera.GetComponent<Grayscale>().enabled = false;
+            LevelCamera(typeof(LP2Camera), liquid0);
             Ground();
             Checkpoint();
             Obj("Exit Door", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(LP2exitDoor)).At(25, 1).GetComponent<BoxCollider2D>().isTrigger = true;

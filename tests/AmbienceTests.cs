@@ -5,13 +5,6 @@ using Xunit;
 /// <summary>The scripts that give a level its look, added to a loaded level as its scene would hold them.</summary>
 public class AmbienceTests : GameTest
 {
-    static GameObject Add(string name, params System.Type[] components)
-    {
-        GameObject go = null;
-        Engine.Build(() => go = Kit.Obj(name, null, components));
-        return go;
-    }
-
     static void Near(float expected, float actual, float tolerance = 0.01f)
     {
         Assert.InRange(actual, expected - tolerance, expected + tolerance);

@@ -1,6 +1,5 @@
 // Stand-in for Unity's Transform and RectTransform: parent and children, a child's Find, and
 // position as the parent's position plus the local one. Not Unity itself.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
