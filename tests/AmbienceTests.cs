@@ -86,7 +86,7 @@ public class AmbienceTests : GameTest
         Near(270, aiming.transform.eulerAngles.z, 1);
         Assert.Contains("Lights Rendered: \t\t6", GUILayout.labels);
 
-        Frames(30);
+        Frames(45); // 0.75 s after the re-aim at 1 s: time for the aim point to travel up to 16 units at 25 a second
         int height = (int)typeof(RandomAimRotate_VLS).GetField("position", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(random.GetComponent<RandomAimRotate_VLS>());
         Assert.True(height % 2 == 0 && height >= -8 && height <= 8);
         float aim = (float)(System.Math.Atan2(height, -5) * 180 / System.Math.PI) - 90;
