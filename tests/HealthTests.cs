@@ -189,7 +189,10 @@ public class HealthTests : GameTest
         Assert.True(Get<AudioSource>("Fire").isPlaying);
         Assert.Equal(1, Get<ParticleSystem>("Fire").startSize);
         Assert.False(Get<BoxCollider2D>("Fire").enabled);
-        Frames(60);
+        Run("touch Liquid 0 Fire"); // nothing touches a switched-off hitbox
+        Frames(1);
+        Assert.Equal(3, Health.health);
+        Frames(59);
         Assert.True(Get<BoxCollider2D>("Fire").enabled);
         Run("touch Liquid 0 Fire");
         Frames(1);

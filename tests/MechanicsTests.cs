@@ -64,7 +64,7 @@ public class MechanicsTests : GameTest
     [InlineData(3, "Liquid 3", false)]
     public void ButtonIsPressedOnlyByWhatItsInteractionLists(float interaction, string presser, bool pressed)
     {
-        Start("W1L1", () =>
+        Start("W5L1", () =>
         {
             Button("Button", interaction, 3, 5);
             Obj("Companion Sprite", null, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().color = new Color(1, 0.8f, 0, 1);
@@ -74,6 +74,7 @@ public class MechanicsTests : GameTest
         });
         Color[] colours = { Color.blue, Color.white, new Color(1, 0.8f, 0, 1), Color.green };
         Assert.Equal(colours[(int)interaction], Get<SpriteRenderer>("Button").color);
+        Run("tap X"); // the cat gets off the blob
         Run("touch Button " + presser);
         Frames(3);
         Assert.Equal(pressed, Find("Wall 2") == null);
@@ -83,7 +84,7 @@ public class MechanicsTests : GameTest
     [Fact]
     public void FlippersAndBouncersPushThePlayerAndEnemiesAndTheBoosterSounds()
     {
-        Start("W1L1", () =>
+        Start("W5L1", () =>
         {
             Obj("Flipper", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Flipper)).At(0.4f, 0);
             Body("Enemy", "Enemy", 0.4f, 2);
@@ -122,6 +123,7 @@ public class MechanicsTests : GameTest
         Assert.Equal(new Vector2(-3, 3), enemy.linearVelocity);
 
         // The bouncy stuff's push is off while the cat is inside and back once it leaves.
+        Run("tap X");
         Run("touch Bouncy Stuff Companion stay");
         Frames(2);
         Assert.False(Get<AreaEffector2D>("Bouncy Stuff").enabled);
@@ -183,7 +185,7 @@ public class MechanicsTests : GameTest
     [Fact]
     public void RoofLiftsAndSlowsTheBlobAndFloorFadesAwayAndReturns()
     {
-        Start("W1L1", () =>
+        Start("W5L1", () =>
         {
             Obj("Roof", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(ClimbableRoof)).Tagged("Floor").At(0.4f, 1);
             Obj("Crumbling Floor", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DisappearingFloor)).At(0.4f, 0);
@@ -211,6 +213,7 @@ public class MechanicsTests : GameTest
 
         // The cat leaves the floor be; the blob makes it fade, fall away and stop a jump, then it comes back.
         SpriteRenderer floor = Get<SpriteRenderer>("Crumbling Floor");
+        Run("tap X");
         Run("touch Crumbling Floor Companion");
         Frames(60);
         Assert.Equal(1, floor.color.a);

@@ -157,7 +157,7 @@ namespace UnityEngine
         /// <summary>The host's contact: a and b touch in the next frame; with stay they keep touching, until a touch without stay parts them.</summary>
         public static void Touch(GameObject a, GameObject b, bool stay = false)
         {
-            Contact held = contacts.Find(c => c.stay && c.entered && ((c.a == a && c.b == b) || (c.a == b && c.b == a)));
+            Contact held = contacts.Find(c => c.stay && ((c.a == a && c.b == b) || (c.a == b && c.b == a)));
             if (held != null && !stay) { held.stay = false; return; }
             contacts.Add(new Contact { a = a, b = b, stay = stay });
         }
@@ -189,12 +189,25 @@ namespace UnityEngine
             contacts.RemoveAll(c => !c.a || !c.b);
             foreach (Contact c in contacts.ToList())
             {
-                string phase = !c.entered ? "Enter" : c.stay ? "Stay" : "Exit";
-                c.entered = true;
-                if (phase == "Exit") contacts.Remove(c);
+                // A disabled collider gets no enter or stay; a held contact ends, and a kept one enters again once it is enabled.
+                bool off = Disabled(c.a) || Disabled(c.b);
+                if (off && !c.entered)
+                {
+                    if (!c.stay) contacts.Remove(c);
+                    continue;
+                }
+                string phase = !c.entered ? "Enter" : c.stay && !off ? "Stay" : "Exit";
+                c.entered = phase != "Exit";
+                if (phase == "Exit" && !c.stay) contacts.Remove(c);
                 Send(c.a, c.b, phase);
                 Send(c.b, c.a, phase);
             }
+        }
+
+        static bool Disabled(GameObject g)
+        {
+            Collider2D own = g.GetComponent<Collider2D>();
+            return own != null && !own.enabled;
         }
 
         /// <summary>Tells self's object (and its body's object) that it touches other, as a trigger where either collider is one.</summary>
