@@ -197,19 +197,19 @@ namespace Host
 
             // Left and right must be children 0 and 2.
             Transform touch = Ui("Controls", canvas).transform;
-            Button("Left Button", touch, null).AddComponent<TouchControlButton>();
-            TouchButton("Jump Button", touch, null);
-            Button("Right Button", touch, null).AddComponent<TouchControlButton>();
-            TouchButton("Liquid Button", touch, null);
-            TouchButton("Steam Button", touch, null);
+            Button("Left Button", touch, null).Pointer(controls.LeftButton, controls.LeftButtonUp).AddComponent<TouchControlButton>();
+            TouchButton("Jump Button", touch, null).Pointer(controls.JumpButton, controls.JumpButtonUp);
+            Button("Right Button", touch, null).Pointer(controls.RightButton, controls.RightButtonUp).AddComponent<TouchControlButton>();
+            TouchButton("Liquid Button", touch, null).Pointer(controls.LiquidButton, controls.LiquidButtonUp);
+            TouchButton("Steam Button", touch, null).Pointer(controls.SteamButton, controls.SteamButtonUp);
             TouchButton("Switch Button", touch, controls.SwitchControl);
             TouchButton("Summon Button", touch, controls.SummonButton);
             Transform companionTouch = Ui("Companion Controls", canvas).transform;
-            Button("Companion Left Button", companionTouch, null).AddComponent<TouchControlButton>();
+            Button("Companion Left Button", companionTouch, null).Pointer(controls.LeftButton, controls.LeftButtonUp).AddComponent<TouchControlButton>();
             Button("Companion Switch Button", companionTouch, controls.SwitchControl).AddComponent<TouchControlButton>();
-            Button("Companion Right Button", companionTouch, null).AddComponent<TouchControlButton>();
+            Button("Companion Right Button", companionTouch, null).Pointer(controls.RightButton, controls.RightButtonUp).AddComponent<TouchControlButton>();
             Transform pack1 = Ui("Level Pack 1 Controls", canvas).transform;
-            Button("Level Pack 1 Primary Button Mobile", pack1, controls.LevelPack1PrimaryButtonDown).AddComponent<TouchControlButton>();
+            Button("Level Pack 1 Primary Button Mobile", pack1, null).Pointer(controls.LevelPack1PrimaryButtonDown, controls.LevelPack1PrimaryButtonUp).AddComponent<TouchControlButton>();
             Label("Companion Time", canvas, "100");
             Button("Pause Button", canvas, controls.PauseButton);
 
@@ -234,11 +234,12 @@ namespace Host
         }
 
         /// <summary>A touch button with its label, which UniversalControls shows and hides with it.</summary>
-        static void TouchButton(string name, Transform parent, UnityEngine.Events.UnityAction onClick)
+        static GameObject TouchButton(string name, Transform parent, UnityEngine.Events.UnityAction onClick)
         {
             GameObject button = Button(name, parent, onClick);
             button.AddComponent<TouchControlButton>();
             Label(name + " Text", button.transform, name.Replace(" Button", ""));
+            return button;
         }
     }
 }

@@ -49,9 +49,9 @@ namespace Host
                 case "frames": Engine.Frames(int.Parse(rest)); break;
                 case "click": Click(rest); break;
                 case "set": SetValue(rest); break;
-                case "press": Input.Press(rest); break;
-                case "release": Input.Release(rest); break;
-                case "tap": Input.Press(rest); Engine.Frames(1); Input.Release(rest); break;
+                case "press": Hold(rest, true); break;
+                case "release": Hold(rest, false); break;
+                case "tap": Hold(rest, true); Engine.Frames(1); Hold(rest, false); break;
                 case "touch": Touch(rest); break;
                 case "show": Show(rest); break;
                 case "scene": Console.WriteLine("scene: " + SceneManager.GetActiveScene().name); break;
@@ -71,18 +71,41 @@ namespace Host
             return go;
         }
 
-        /// <summary>A button's onClick, a toggle's flip, or a pointer-down handler, on the active object.</summary>
+        /// <summary>A button's onClick, a toggle's flip, or a finger down and up on the active object's pointer handlers.</summary>
         static void Click(string name)
         {
             GameObject go = GameObject.Find(name);
             if (go == null) { Console.WriteLine("no active object \"" + name + "\""); return; }
             var button = go.GetComponent<Button>();
             var toggle = go.GetComponent<Toggle>();
-            var pointer = go.GetComponents<IPointerDownHandler>();
+            bool pointer = go.GetComponents<IPointerDownHandler>().Length > 0 && Pointer(go, true);
+            if (pointer) Pointer(go, false);
             if (button != null && button.enabled && button.interactable) button.onClick.Invoke();
             else if (toggle != null && toggle.interactable) toggle.isOn = !toggle.isOn;
-            else if (pointer.Length > 0) foreach (var p in pointer) p.OnPointerDown(new PointerEventData(EventSystem.current));
-            else Console.WriteLine("\"" + name + "\" can't be clicked");
+            else if (!pointer) Console.WriteLine("\"" + name + "\" can't be clicked");
+        }
+
+        /// <summary>A key by its KeyCode name or an input button, else a finger held on or lifted from the active object's pointer handlers.</summary>
+        static void Hold(string name, bool down)
+        {
+            GameObject go = Enum.TryParse(name, out KeyCode _) ? null : GameObject.Find(name);
+            if (go == null || go.GetComponents<IPointerDownHandler>().Length == 0)
+            {
+                if (down) Input.Press(name);
+                else Input.Release(name);
+            }
+            else if (!Pointer(go, down)) Console.WriteLine("\"" + name + "\" is hidden");
+        }
+
+        /// <summary>A finger down where the object's image shows (none: anywhere on it), or lifted; false where it can't go down.</summary>
+        static bool Pointer(GameObject go, bool down)
+        {
+            Image image = go.GetComponent<Image>();
+            if (down && image != null && !image.enabled) return false;
+            var data = new PointerEventData(EventSystem.current);
+            if (down) foreach (var p in go.GetComponents<IPointerDownHandler>()) p.OnPointerDown(data);
+            else foreach (var p in go.GetComponents<IPointerUpHandler>()) p.OnPointerUp(data);
+            return true;
         }
 
         static void SetValue(string rest)

@@ -29,6 +29,7 @@ public abstract class GameTest : IDisposable
     public void Dispose()
     {
         Console.SetOut(console);
+        Environment.SetEnvironmentVariable(Application.PlatformVariable, null);
         Engine.Reset(dataPath);
         Directory.Delete(dataPath, true);
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -130,6 +131,40 @@ public class LevelTests : GameTest
         Run("click Exit Button");
         Frames(1);
         Assert.Equal("Main Menu", SceneName);
+        NoErrors();
+    }
+
+    [Fact]
+    public void OnAPhoneTheTouchButtonsMoveJumpAndSteamAndAWorldReportsThePhoneId()
+    {
+        Environment.SetEnvironmentVariable(Application.PlatformVariable, "Android");
+        Start("W1L1");
+        Run("press Steam Button"); // hidden in world 1
+        Assert.False(Get<PlayerLiquidControl>("Liquid 0").isSteam);
+
+        Start("W2L2");
+        Assert.NotNull(Find("Controls"));
+        Run("press Right Button");
+        Frames(30);
+        Assert.All(Pieces, p => Assert.True(p.linearVelocity.x > 0));
+        Run("release Right Button");
+        Frames(1);
+        Assert.All(Pieces, p => Assert.Equal(0, p.linearVelocity.x));
+
+        float[] before = Rise;
+        Run("press Jump Button");
+        Frames(1);
+        Assert.All(Enumerable.Range(0, 9), i => Assert.True(Rise[i] > before[i] + 1));
+        Run("release Jump Button");
+        Run("press Steam Button");
+        Assert.True(Get<PlayerLiquidControl>("Liquid 0").isSteam);
+        Run("release Steam Button");
+        Assert.False(Get<PlayerLiquidControl>("Liquid 0").isSteam);
+
+        Start("W1L10");
+        Run("touch \"Liquid 0\" \"Exit Door\"");
+        Frames(1);
+        Assert.Equal(new[] { "ACHIEVEMENT_ID_COMPLETE_WORLD_1" }, Social.reported);
         NoErrors();
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for Unity's event system: the selected object and the navigation switch, and the
-// pointer-down handler that the host's click calls. Not Unity itself.
+// pointer-down and pointer-up handlers that the host's click, press and release call. Not Unity itself.
 namespace UnityEngine.EventSystems
 {
     public class EventSystem : MonoBehaviour
@@ -21,5 +21,10 @@ namespace UnityEngine.EventSystems
     public interface IPointerDownHandler
     {
         void OnPointerDown(PointerEventData eventData);
+    }
+
+    public interface IPointerUpHandler
+    {
+        void OnPointerUp(PointerEventData eventData);
     }
 }

@@ -47,7 +47,10 @@ namespace UnityEngine
         public const string DataPathVariable = "PROGRAM_DATA_PATH";
         static string dataPathOverride;
 
-        /// <summary>LinuxPlayer unless the host sets another.</summary>
+        /// <summary>The environment variable that names the build's platform, a RuntimePlatform name; unset, LinuxPlayer.</summary>
+        public const string PlatformVariable = "PROGRAM_PLATFORM";
+
+        /// <summary>LinuxPlayer unless the platform setting names another.</summary>
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
         public static bool isMobilePlatform;
         public static bool isEditor { get { return false; } }
@@ -69,8 +72,8 @@ namespace UnityEngine
         internal static void Reset(string dataPath)
         {
             dataPathOverride = dataPath;
-            platform = RuntimePlatform.LinuxPlayer;
-            isMobilePlatform = false;
+            if (!Enum.TryParse(Environment.GetEnvironmentVariable(PlatformVariable), out platform)) platform = RuntimePlatform.LinuxPlayer;
+            isMobilePlatform = platform == RuntimePlatform.IPhonePlayer || platform == RuntimePlatform.Android;
             targetFrameRate = -1;
         }
 
