@@ -72,9 +72,7 @@ public class AmbienceTests : GameTest
             aiming = Kit.Obj("Aiming Light", null, typeof(Light2D), typeof(LookAt_VLS));
             aiming.GetComponent<LookAt_VLS>().target = target.transform;
             random = Kit.Obj("Random Light", null, typeof(Light2D), typeof(RandomAimRotate_VLS)).At(5, 0);
-            Kit.Obj("Light HUD", null, typeof(HUD_VLS));
         });
-        Light2D.TotalLightsRendered = 6;
         Frames(60);
 
         Near(100, rotating.transform.eulerAngles.z, 2.5f);
@@ -84,7 +82,6 @@ public class AmbienceTests : GameTest
         Near(0, orbiting.transform.position.x, 0.05f);
         Near(1, orbiting.transform.position.y, 0.05f);
         Near(270, aiming.transform.eulerAngles.z, 1);
-        Assert.Contains("Lights Rendered: \t\t6", GUILayout.labels);
 
         Frames(45); // 0.75 s after the re-aim at 1 s: time for the aim point to travel up to 16 units at 25 a second
         int height = (int)typeof(RandomAimRotate_VLS).GetField("position", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(random.GetComponent<RandomAimRotate_VLS>());

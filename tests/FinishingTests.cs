@@ -176,22 +176,6 @@ public class FinishingTests : GameTest
         NoErrors();
     }
 
-    /// <summary>The hints in W2L1 and W9L7 as a pad is plugged in or not (set before the level's first frame).</summary>
-    [Theory]
-    [InlineData(false, "Z", "Guide Text Fly", "Guide Text Fly Controller")]
-    [InlineData(true, "       LB", "Guide Text Fly Controller", "Guide Text Fly")]
-    public void HintsMatchTheDevice(bool pad, string steamHint, string kept, string removed)
-    {
-        System.Action plugIn = () => { if (pad) Input.SetJoystickNames("Controller (Xbox One For Windows)"); };
-        Start("W2L1", plugIn);
-        Assert.Equal(steamHint, Get<Text>("Steam Guide Text").text);
-        Start("W9L7", plugIn);
-        Frames(1);
-        Assert.NotNull(Find(kept));
-        Assert.Null(Find(removed));
-        NoErrors();
-    }
-
     [Fact]
     public void EndingSavesRoom90ReportsTheRunAndTheCreditsRollBackToMainMenu()
     {

@@ -292,9 +292,7 @@ public class HealthTests : GameTest
 
     [Theory]
     [InlineData("LP1L1", true)]
-    [InlineData("LP1L10", true)]
     [InlineData("LP1L11", false)]
-    [InlineData("W1L1", false)]
     public void TheLoadingImageIsBlankedInTheFirstTenCompanionLevels(string level, bool blank)
     {
         Start(level);

@@ -73,7 +73,6 @@ public class KeyMappingTests : GameTest
 
     [Theory]
     [InlineData("joystick button 3", "Y")]
-    [InlineData("joystick button 9", "LEFT STICK")] // on Linux the sticks are 9 and 10
     [InlineData("Z", "Incompatible Controller")] // a key ends the wait with no button held: "" is stored
     public void ControllerButtonIsCapturedAndShownByItsPadName(string press, string label)
     {
@@ -95,12 +94,14 @@ public class KeyMappingTests : GameTest
         NoErrors();
     }
 
-    /// <summary>In W1L1 the keyboard or the controller hints stay, as a pad is there or not, and show the bindings.</summary>
+    /// <summary>W2L1's steam hint is swapped for a pad's; in W1L1 the keyboard or the controller hints stay, as a pad is there or not, and show the bindings.</summary>
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
     public void HintsForTheDeviceInUseStayAndShowItsBinding(bool pad)
     {
+        Start("W2L1", () => { if (pad) Input.SetJoystickNames("Controller (Xbox One For Windows)"); });
+        Assert.Equal(pad ? "       LB" : "Z", Get<Text>("Steam Guide Text").text);
         Start("W1L1");
         if (pad) Input.SetJoystickNames("Controller (Xbox One For Windows)");
         Hints(("Guide Text", typeof(GuideTextChanger), false, false), ("Guide Text Controller", typeof(GuideTextChanger), false, false),

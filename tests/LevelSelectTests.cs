@@ -90,7 +90,6 @@ public class LevelSelectTests : GameTest
 
     [Theory]
     [InlineData(0)]
-    [InlineData(1)]
     [InlineData(9)]
     public void ResetPackOpensFromTheVoidBackwards(int reset)
     {

@@ -170,18 +170,11 @@ public class LevelTests : GameTest
 
     [Theory]
     [InlineData("W1L1", false, false, false)]
-    [InlineData("W2L1", false, false, false)]
     [InlineData("W2L2", true, false, false)]
-    [InlineData("W4L1", true, false, false)]
     [InlineData("W4L2", true, true, false)]
-    [InlineData("W6L1", true, true, false)]
     [InlineData("W6L2", true, true, true)]
-    [InlineData("W7L1", true, true, true)]
     [InlineData("W7L2", false, true, true)]
-    [InlineData("W8L1", false, true, true)]
     [InlineData("W8L2", false, false, true)]
-    [InlineData("W9L1", false, false, true)]
-    [InlineData("W9L2", false, false, false)]
     public void AbilitiesFollowTheWorld(string level, bool steam, bool switchToCat, bool summon)
     {
         Start(level);

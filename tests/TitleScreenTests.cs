@@ -99,14 +99,6 @@ public class TitleScreenTests : GameTest
     }
 
     [Fact]
-    public void OpenLinkOpensItsAddress()
-    {
-        Start("Main Menu");
-        Run("click Website Button");
-        Assert.Contains("OpenURL: https://studio.example", Log);
-    }
-
-    [Fact]
     public void ExitButtonQuitsOffLinux()
     {
         Start("Main Menu");

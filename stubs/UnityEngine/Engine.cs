@@ -16,7 +16,7 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
-        static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
+        static readonly List<Object> destroyQueue = new List<Object>();
         static readonly List<MonoBehaviour> awaitingAwake = new List<MonoBehaviour>();
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> messageCache = new Dictionary<Type, Dictionary<string, MethodInfo>>();
         static readonly List<MethodInfo> afterSceneLoad = new List<MethodInfo>();
@@ -52,7 +52,6 @@ namespace UnityEngine
             AudioListener.volume = 1;
             QualitySettings.vSyncCount = 1;
             Cursor.visible = true;
-            GUILayout.labels.Clear();
         }
 
         /// <summary>Loads the first scene, then calls the [RuntimeInitializeOnLoadMethod] methods of the given assemblies.</summary>
@@ -231,19 +230,13 @@ namespace UnityEngine
 
         // ---------------------------------------------------------------- destroying
 
-        internal static void ScheduleDestroy(Object obj, float delay)
-        {
-            destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
-        }
+        internal static void ScheduleDestroy(Object obj) { destroyQueue.Add(obj); }
 
         static void RunDestroys()
         {
-            var due = destroyQueue.Where(p => p.Value <= Time.time + 1e-6f).ToList();
-            foreach (var p in due)
-            {
-                destroyQueue.Remove(p);
-                DestroyNow(p.Key);
-            }
+            var due = destroyQueue.ToList();
+            destroyQueue.Clear();
+            foreach (Object obj in due) DestroyNow(obj);
         }
 
         internal static void DestroyNow(Object obj)
@@ -450,7 +443,6 @@ namespace UnityEngine
             foreach (Event e in events)
             {
                 Event.current = e;
-                if (e.type == EventType.Repaint) GUILayout.labels.Clear();
                 ForEachActive("OnGUI");
             }
             Event.current = null;

@@ -29,11 +29,11 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public static implicit operator bool(Object o) { return !IsNull(o); }
 
-        /// <summary>Takes effect at the end of the frame (after t seconds); null is accepted.</summary>
-        public static void Destroy(Object obj, float t = 0)
+        /// <summary>Takes effect at the end of the frame; null is accepted.</summary>
+        public static void Destroy(Object obj)
         {
             if (IsNull(obj)) return;
-            Engine.ScheduleDestroy(obj, t);
+            Engine.ScheduleDestroy(obj);
         }
 
         public static void DontDestroyOnLoad(Object target)

@@ -43,7 +43,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
 
         /// <summary>The body on this object or the nearest one above it.</summary>
         public Rigidbody2D attachedRigidbody
@@ -61,8 +60,6 @@ namespace UnityEngine
 
         /// <summary>Where along the ray, from 0 to distance, it first meets this collider; null where it misses.</summary>
         internal virtual float? Cast(Vector2 origin, Vector2 direction, float distance) { return null; }
-
-        internal Vector2 Centre { get { Vector3 s = transform.lossyScale; return (Vector2)transform.position + new Vector2(offset.x * s.x, offset.y * s.y); } }
     }
 
     public class BoxCollider2D : Collider2D
@@ -72,7 +69,7 @@ namespace UnityEngine
         internal override float? Cast(Vector2 origin, Vector2 direction, float distance)
         {
             Vector3 s = transform.lossyScale;
-            Vector2 half = new Vector2(Math.Abs(size.x * s.x) / 2, Math.Abs(size.y * s.y) / 2), c = Centre;
+            Vector2 half = new Vector2(Math.Abs(size.x * s.x) / 2, Math.Abs(size.y * s.y) / 2), c = transform.position;
             float enter = 0, exit = distance;
             float[] o = { origin.x, origin.y }, d = { direction.x, direction.y }, lo = { c.x - half.x, c.y - half.y }, hi = { c.x + half.x, c.y + half.y };
             for (int axis = 0; axis < 2; axis++)
@@ -98,7 +95,7 @@ namespace UnityEngine
         {
             Vector3 s = transform.lossyScale;
             float r = radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y));
-            Vector2 m = origin - Centre;
+            Vector2 m = origin - (Vector2)transform.position;
             float b = m.x * direction.x + m.y * direction.y, c = m.x * m.x + m.y * m.y - r * r;
             if (c <= 0) return 0;
             float disc = b * b - c;

@@ -1,6 +1,5 @@
 // Stand-in for Unity's renderers, art and sound: they keep the values that scripts set, and draw
 // and play nothing. Sprites and clips are blank, named placeholders. Not Unity itself.
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -94,12 +93,11 @@ namespace UnityEngine
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
     }
 
-    /// <summary>Draws nothing; the labels of the last GUI pass are kept for the host.</summary>
+    /// <summary>Draws nothing.</summary>
     public static class GUILayout
     {
-        public static readonly List<string> labels = new List<string>();
         public static void BeginArea(Rect screenRect) { }
         public static void EndArea() { }
-        public static void Label(string text) { labels.Add(text); }
+        public static void Label(string text) { }
     }
 }

@@ -155,7 +155,6 @@ namespace UnityEngine
             }
         }
 
-        static readonly JsonSerializerOptions pretty = new JsonSerializerOptions { WriteIndented = true, TypeInfoResolver = new System.Text.Json.Serialization.Metadata.DefaultJsonTypeInfoResolver() };
 
         static JsonNode ToNode(object value)
         {
@@ -201,11 +200,10 @@ namespace UnityEngine
             return target;
         }
 
-        public static string ToJson(object obj) { return ToJson(obj, false); }
-        public static string ToJson(object obj, bool prettyPrint)
+        public static string ToJson(object obj)
         {
             if (obj == null) return "";
-            return prettyPrint ? ToNode(obj).ToJsonString(pretty) : ToNode(obj).ToJsonString();
+            return ToNode(obj).ToJsonString();
         }
 
         public static T FromJson<T>(string json) { return (T)FromNode(JsonNode.Parse(json), typeof(T), null); }
