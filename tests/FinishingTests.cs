@@ -8,8 +8,6 @@ using Xunit;
 /// <summary>Finishing levels: the exit door, the cutscenes, the ending and the credits, and the achievements a run earns.</summary>
 public class FinishingTests : GameTest
 {
-    string SaveFile { get { return File.ReadAllText(Path.Combine(dataPath, "savedata.sav")); } }
-
     static void ExitDoor()
     {
         Run("touch \"Liquid 0\" \"Exit Door\"");
@@ -39,20 +37,20 @@ public class FinishingTests : GameTest
         Start("W3L4");
         ExitDoor();
         Assert.Equal("W3L5", SceneName);
-        Assert.Contains("\"levelUnlock\":24", SaveFile);
+        Assert.Contains("\"levelUnlock\":24", Saved);
 
         // An earlier room neither lowers the unlock nor saves it.
         Start("W1L10");
         ExitDoor();
         Assert.Equal("W2L1", SceneName);
         Assert.Equal(new[] { "COMPLETE_WORLD_1" }, Social.reported);
-        Assert.Contains("\"levelUnlock\":24", SaveFile);
+        Assert.Contains("\"levelUnlock\":24", Saved);
 
         Start("W9L10");
         ExitDoor();
         Assert.Equal(Vector3.one, Find("Loading Image").transform.localScale);
         Assert.Equal(0, Get<Image>("Loading Image").color.r);
-        Assert.Contains("\"levelUnlock\":90", SaveFile);
+        Assert.Contains("\"levelUnlock\":90", Saved);
         Frames(170);
         Assert.Equal("W9L10", SceneName);
         Frames(20);
@@ -63,7 +61,7 @@ public class FinishingTests : GameTest
     /// <summary>Main Menu with levelUnlock saved first, which makes the music object.</summary>
     void Menu(int levelUnlock)
     {
-        File.WriteAllText(Path.Combine(dataPath, "savedata.sav"), "{\"levelUnlock\":" + levelUnlock + "}");
+        File.WriteAllText(SaveFile, "{\"levelUnlock\":" + levelUnlock + "}");
         Start("Main Menu");
     }
 
@@ -107,7 +105,7 @@ public class FinishingTests : GameTest
     [Fact]
     public void MenuReportsTheWorldsAndPacksThatTheCountersShowFinished()
     {
-        File.WriteAllText(Path.Combine(dataPath, "savedata.sav"), "{\"levelUnlock\":19,\"levelUnlockCompanion\":10,\"levelUnlockReset\":9}");
+        File.WriteAllText(SaveFile, "{\"levelUnlock\":19,\"levelUnlockCompanion\":10,\"levelUnlockReset\":9}");
         Start("Main Menu");
         Assert.Equal(new[] { "COMPLETE_WORLD_1", "COMPLETE_WORLD_2", "COMPLETE_LP1_1" }, Social.reported);
         Frames(1);
@@ -191,7 +189,7 @@ public class FinishingTests : GameTest
 
         Frames(5400);
         Assert.Equal("Credits", SceneName);
-        Assert.Contains("\"levelUnlock\":90", SaveFile);
+        Assert.Contains("\"levelUnlock\":90", Saved);
         Assert.Equal(new[] { "COMPLETE_WORLD_9", "PACIFIST_RUN", "GOD_MODE" }, Social.reported);
 
         // The credits: the music at the main volume, faded after 30 s, the picture risen and faded, then the menu.

@@ -49,6 +49,14 @@ public abstract class GameTest : IDisposable
 
     protected string Log { get { return log.ToString(); } }
 
+    /// <summary>SaveDataWriter's file in this test's data folder, and what it holds.</summary>
+    protected string SaveFile { get { return Path.Combine(dataPath, "savedata.sav"); } }
+    protected string Saved { get { return File.ReadAllText(SaveFile); } }
+
+    /// <summary>The blob's nine pieces, Liquid 0 to Liquid 8, and their vertical speeds.</summary>
+    protected static Rigidbody2D[] Pieces { get { return Enumerable.Range(0, 9).Select(i => Get<Rigidbody2D>("Liquid " + i)).ToArray(); } }
+    protected static float[] Rise { get { return Pieces.Select(p => p.linearVelocity.y).ToArray(); } }
+
     /// <summary>Starts the game at scene, through the host's builders, and runs its first frame; addToScene makes objects that the loaded scene holds as well.</summary>
     protected void Start(string scene, Action addToScene = null)
     {

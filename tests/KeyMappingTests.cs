@@ -9,8 +9,6 @@ using Xunit;
 /// <summary>The key-mapping screen of "Main Menu", the bindings it stores, and the hint labels in levels that show them.</summary>
 public class KeyMappingTests : GameTest
 {
-    static float[] Rise { get { return Enumerable.Range(0, 9).Select(i => Get<Rigidbody2D>("Liquid " + i).linearVelocity.y).ToArray(); } }
-
     static void OpenKeyMapping()
     {
         Run("click Settings Button");

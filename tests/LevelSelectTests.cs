@@ -6,9 +6,9 @@ using Xunit;
 /// <summary>Level select in "Main Menu": entered from Start, its packs and worlds, locked levels, and loading a level.</summary>
 public class LevelSelectTests : GameTest
 {
-    void Saved(int levelUnlock, int companion = 0, int reset = 0)
+    void SaveUnlocks(int levelUnlock, int companion = 0, int reset = 0)
     {
-        File.WriteAllText(Path.Combine(dataPath, "savedata.sav"),
+        File.WriteAllText(SaveFile,
             "{\"levelUnlock\":" + levelUnlock + ",\"levelUnlockCompanion\":" + companion + ",\"levelUnlockReset\":" + reset + "}");
     }
 
@@ -28,7 +28,7 @@ public class LevelSelectTests : GameTest
     [Fact]
     public void OpenLevelLoadsLockedLevelStaysAndLockedPackReadsLocked()
     {
-        Saved(12);
+        SaveUnlocks(12);
         LevelSelect();
         Assert.Equal("Locked", Label("Level Pack 1 Button Text"));
         Run("click World 2 Button");
@@ -49,7 +49,7 @@ public class LevelSelectTests : GameTest
     [Fact]
     public void CancelWaitsForTheEntryAndLeavingAnotherPackBringsBackTheMainLists()
     {
-        Saved(89);
+        SaveUnlocks(89);
         LevelSelect();
         Run("click Level Pack 1 Button");
         Frames(120);
@@ -74,7 +74,7 @@ public class LevelSelectTests : GameTest
     [InlineData("Level Pack 2 Button", null, 0, 3, "Reset Level 7", "LP2L7", "Reset Level 6")]
     public void EachPackReadsItsOwnCounter(string pack, string world, int companion, int reset, string open, string scene, string locked)
     {
-        Saved(89, companion, reset);
+        SaveUnlocks(89, companion, reset);
         LevelSelect(pack);
         if (world != null) Run("click " + world);
         Assert.Equal("Locked", Label(locked + " Text"));
@@ -93,7 +93,7 @@ public class LevelSelectTests : GameTest
     [InlineData(9)]
     public void ResetPackOpensFromTheVoidBackwards(int reset)
     {
-        Saved(89, 0, reset);
+        SaveUnlocks(89, 0, reset);
         LevelSelect("Level Pack 2 Button");
         string[] expected = Enumerable.Range(1, 10).Select(k => k == 10 ? "Void" : k < 10 - reset ? "Locked" : "World " + k).ToArray();
         Assert.Equal(expected, Enumerable.Range(1, 10).Select(k => Label("Reset Level " + k + " Text")).ToArray());

@@ -8,10 +8,6 @@ using Xunit;
 /// <summary>Playing a main-world level with the default keys: arrows, Z steam, X switch, C summon, Escape pause.</summary>
 public class LevelTests : GameTest
 {
-    static Rigidbody2D[] Pieces { get { return Enumerable.Range(0, 9).Select(i => Get<Rigidbody2D>("Liquid " + i)).ToArray(); } }
-
-    static float[] Rise { get { return Pieces.Select(p => p.linearVelocity.y).ToArray(); } }
-
     [Fact]
     public void RightMovesTheBlobJumpPushesItUpOnTheFloorAndNotInTheAir()
     {

@@ -6,7 +6,6 @@ using static Host.Kit;
 /// <summary>The objects that build a level's puzzles, added to a loaded main-world level as its scene holds them; contacts come from the host.</summary>
 public class MechanicsTests : GameTest
 {
-    static Rigidbody2D[] Pieces { get { return Enumerable.Range(0, 9).Select(i => Get<Rigidbody2D>("Liquid " + i)).ToArray(); } }
 
     static GameObject Button(string name, float interaction, float number, float x)
     {

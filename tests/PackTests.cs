@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,8 +5,6 @@ using Xunit;
 /// <summary>The companion pack (LP1) and the reset pack (LP2): timer, primary actions, buttons, doors, endings and music.</summary>
 public class PackTests : GameTest
 {
-    string Saved { get { return File.ReadAllText(Path.Combine(dataPath, "savedata.sav")); } }
-
     static RealCompanionTimer Timer { get { return Get<RealCompanionTimer>("Real Companion Timer"); } }
 
     [Fact]

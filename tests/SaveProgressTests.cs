@@ -22,13 +22,11 @@ public class SaveProgressTests : GameTest
         return progress;
     }
 
-    string SaveFile { get { return Path.Combine(dataPath, "savedata.sav"); } }
-
     [Fact]
     public void ProgressIsWrittenLoadedRaisedAndMerged()
     {
         Scene(5, 2);
-        Assert.Equal("{\"levelUnlock\":5,\"levelUnlockCompanion\":2,\"levelUnlockReset\":0}", File.ReadAllText(SaveFile));
+        Assert.Equal("{\"levelUnlock\":5,\"levelUnlockCompanion\":2,\"levelUnlockReset\":0}", Saved);
 
         SaveProgress second = Scene(0);
         Assert.Equal(5, second.levelUnlock);
@@ -40,12 +38,12 @@ public class SaveProgressTests : GameTest
         SaveProgress third = Scene(0);
         Assert.Equal(12, third.levelUnlock);
         Assert.Equal(3, third.levelUnlockReset);
-        Assert.Contains("\"levelUnlock\":12", File.ReadAllText(SaveFile));
+        Assert.Contains("\"levelUnlock\":12", Saved);
 
         third.levelUnlock = 7;
         third.levelUnlockCompanion = 9;
         SaveDataWriter.SaveProgress();
-        Assert.Equal("{\"levelUnlock\":12,\"levelUnlockCompanion\":9,\"levelUnlockReset\":3}", File.ReadAllText(SaveFile));
+        Assert.Equal("{\"levelUnlock\":12,\"levelUnlockCompanion\":9,\"levelUnlockReset\":3}", Saved);
         NoErrors();
     }
 
