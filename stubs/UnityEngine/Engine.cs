@@ -455,10 +455,7 @@ namespace UnityEngine
             string name = SceneManagement.SceneManager.TakePendingLoad();
             if (name == null) return;
             foreach (GameObject g in objects.Where(g => g.transform.parent == null && !g.keptOnLoad && !g.asset).ToList()) DestroyNow(g);
-            building = true;
-            try { SceneManagement.SceneManager.Activate(name); }
-            finally { building = false; }
-            FlushAwake();
+            Build(() => SceneManagement.SceneManager.Activate(name));
             var once = afterSceneLoad.ToList();
             afterSceneLoad.Clear();
             foreach (MethodInfo m in once) Call(null, m, null);

@@ -155,7 +155,6 @@ namespace UnityEngine
             }
         }
 
-
         static JsonNode ToNode(object value)
         {
             if (value == null) return null;
