@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
 
-/// <summary>Playing a main-world level with the default keys: arrows, Z steam, X switch, C summon, Escape pause.</summary>
+/// <summary>Playing a main-world level with the default keys (arrows, Z steam, X switch, C summon, Escape pause), and by touch on a phone.</summary>
 public class LevelTests : GameTest
 {
     [Fact]

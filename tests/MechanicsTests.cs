@@ -6,7 +6,6 @@ using static Host.Kit;
 /// <summary>The objects that build a level's puzzles, added to a loaded main-world level as its scene holds them; contacts come from the host.</summary>
 public class MechanicsTests : GameTest
 {
-
     static GameObject Button(string name, float interaction, float number, float x)
     {
         GameObject button = Obj(name, null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(PhysicalButton)).At(x, 0);
