@@ -84,9 +84,9 @@ public class ClimbableRoof : MonoBehaviour
         if (lerpToNormalSpeed)
         {
             // Runs once per physics step and moves 0.3% of the remaining gap towards 2. From 1 the
-            // first step gives 1.003, and each later step closes less.
+            // first step gives 1.003, and each later step closes less, so within 0.001 it snaps to 2.
             PlayerLiquidControl.defaultSpeed = Mathf.Lerp(PlayerLiquidControl.defaultSpeed, 2f, 0.003f);
-            if (PlayerLiquidControl.defaultSpeed == 2f) { lerpToNormalSpeed = false; }
+            if (PlayerLiquidControl.defaultSpeed > 1.999f) { PlayerLiquidControl.defaultSpeed = 2f; lerpToNormalSpeed = false; }
         }
     }
 
@@ -106,9 +106,9 @@ public class ClimbableRoof : MonoBehaviour
             liquid8RB.AddForce(new Vector2(0, 3), ForceMode2D.Force);
             uc.LiquidButtonUp();
             // Entering sets the slowed speed and stops any easing still running from an earlier
-            // exit.
+            // exit, this roof's or another's.
             PlayerLiquidControl.defaultSpeed = slowedDownSpeed;
-            lerpToNormalSpeed = false;
+            foreach (ClimbableRoof roof in FindObjectsOfType<ClimbableRoof>()) { roof.lerpToNormalSpeed = false; }
         }
     }
 

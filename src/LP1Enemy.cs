@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class LP1Enemy : MonoBehaviour
 {
     public bool superMode = false;
-    public static float speed = 0.08f;
+    public float speed = 0.08f;
     public bool movementAllowed = true;
     public bool switchAllowed = true;
     public bool goingLeft = true;
@@ -22,15 +22,13 @@ public class LP1Enemy : MonoBehaviour
 
         if (superMode)
         {
-            // speed is static, so this sets the speed of every LP1Enemy in the scene, including
-            // non-super ones, and nothing shown sets it back.
             speed = 0.24f;
             gameObject.GetComponent<Transform>().localScale = new Vector3(16f, 18.4f, gameObject.GetComponent<Transform>().localScale.z);
         }
     }
     /// <summary>
     /// Moves by setting the transform directly, speed units per physics step: 0.08 normally, 0.24
-    /// after a super enemy starts.
+    /// for a super enemy.
     /// </summary>
     void FixedUpdate()
     {

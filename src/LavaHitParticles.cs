@@ -12,7 +12,8 @@ public class LavaHitParticles : MonoBehaviour
     // Start is called before the first frame update
     public void Start()
     {
-        gameObject.GetComponent<AudioSource>().clip = Random.Range(0, 3) == 0 ? s1 : Random.Range(0, 3) == 1 ? s2 : s3;
+        int clip = Random.Range(0, 3);
+        gameObject.GetComponent<AudioSource>().clip = clip == 0 ? s1 : clip == 1 ? s2 : s3;
         gameObject.GetComponent<AudioSource>().Play();
         Destroy(this);
     }

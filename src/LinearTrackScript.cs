@@ -28,7 +28,7 @@ public class LinearTrackScript : MonoBehaviour
         if (!Mathf.Approximately(t.position.x, points[currentlyRunning].x))
         {
             Vector3 newPos = t.position;
-            newPos.x = (t.position.x > points[currentlyRunning].x) ? t.position.x - moveSpeed : t.position.x + moveSpeed;
+            newPos.x = Mathf.MoveTowards(t.position.x, points[currentlyRunning].x, moveSpeed);
             t.position = newPos;
         }
     }

@@ -7,11 +7,7 @@ using UnityEngine.UI;
 public class MoleJumper : MonoBehaviour
 {
     public Transform t;
-    /// <summary>
-    /// Static, so each mole's Start overwrites it, and every mole snaps back to the last-started
-    /// mole's position.
-    /// </summary>
-    public static Vector3 originalPosition;
+    public Vector3 originalPosition;
     public static float jumpHeight = 0.25f;
     public static float jumpSpeed = 0.4f;
     public static float fallSpeed = 0.4f;

@@ -8,9 +8,8 @@ public class ObjectDestroyer : MonoBehaviour
     //WHEN HIT A COLLIDER
     public void OnCollisionEnter2D(Collision2D c)
     {
-        // Tests this object's own tag, not the other one's, so a Player-tagged destroyer removes
-        // nothing.
-        if (gameObject.tag != "Player")
+        // The player is never removed.
+        if (c.gameObject.tag != "Player")
         {
             if (dynamicOnly)
             {

@@ -429,9 +429,9 @@ public class PlayerLiquidControl : MonoBehaviour
             {
                 if (scaleFeatures == 0)
                 {
-                    // scaleFeatures 0 shrinks the tail and ears. Once tail x drops to 0.015 or
-                    // below, the next block snaps all three to zero.
-                    while (tailTransform.localScale.x > 0.015f)
+                    // scaleFeatures 0 shrinks the tail and ears a step per call. Once tail x drops
+                    // to 0.015 or below, the next block snaps all three to zero.
+                    if (tailTransform.localScale.x > 0.015f)
                     {
                         tailTransform.localScale = Vector3.Lerp(tailTransform.localScale, new Vector3(0f, 0f, 0f), colorFadeTime * 2.5f * Time.deltaTime);
                         leftEarTransform.localScale = Vector3.Lerp(leftEarTransform.localScale, new Vector3(0f, 0f, 0f), colorFadeTime * 2.5f * Time.deltaTime);
@@ -439,7 +439,7 @@ public class PlayerLiquidControl : MonoBehaviour
                     }
                 }
 
-                if (scaleFeatures == 0)
+                if (scaleFeatures == 0 && tailTransform.localScale.x <= 0.015f)
                 {
                     tailTransform.localScale = new Vector3(0f, 0f, 0f);
                     leftEarTransform.localScale = new Vector3(0f, 0f, 0f);

@@ -131,6 +131,9 @@ public class RealCompanion : MonoBehaviour {
 			movementAllowed = false;
 			collisionWithJumpWall = false;
 		}
+		else if (c.gameObject.name == "Ignore Jump") {
+			collisionWithJumpWall = false;
+		}
 
 		if (c.gameObject.CompareTag("Slow Down") == true) {
 			slowDown = false;

@@ -218,14 +218,16 @@ public class UniversalControls : MonoBehaviour
 		}
 
 		// AbilitiesCheck runs only while the cat is the player, which at this point means no Real
-		// Companion was found. Otherwise the static ability flags keep whatever the previous scene
-		// set. The level pack 1 branches below clear catIsPlayer only after this call.
+		// Companion was found. Otherwise the static steam and summon flags keep whatever the
+		// previous scene set, and switching, which has no liquid here to hand over, is locked. The
+		// level pack 1 branches below clear catIsPlayer only after this call.
 		if(catIsPlayer)
 		{
 			AbilitiesCheck();
 		}
 		else
 		{
+			switchAllowed = false;
 			// Destroy is deferred to the end of the frame, so later Find calls in this method
 			// still return objects destroyed here. For example, the W4L1 lookup below still finds
 			// Companion Time after it was destroyed above.
@@ -290,6 +292,7 @@ public class UniversalControls : MonoBehaviour
 			{
 				return;
 			}
+			Destroy(lp1MobileButton.GetComponent<RectTransform>().parent.gameObject);
 		}
 		else if(SceneManager.GetActiveScene().name == "LP1L21" || 
 			SceneManager.GetActiveScene().name == "LP1L22" || 

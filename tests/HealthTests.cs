@@ -114,6 +114,7 @@ public class HealthTests : GameTest
             Hazard("Lava", "Lava", 22);
             Obj("Floor Enemy", Obj("Hole").At(15, 0).transform, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(FloorEnemy)).Tagged("Enemy");
             Obj("Mole", Obj("Mole Hole").At(18, 0).transform, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(MoleJumper)).Tagged("Enemy");
+            Obj("Mole 2", Obj("Mole Hole 2").At(19, 0).transform, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(MoleJumper)).Tagged("Enemy").At(0.5f, 0);
         });
         Frames(60);
         Assert.Equal(8, enemy.transform.position.x, 2);
@@ -131,6 +132,8 @@ public class HealthTests : GameTest
         Frames(240);
         Assert.Equal(0.2f, Find("Floor Enemy").transform.localPosition.y);
         Assert.True(Find("Floor Enemy").transform.localPosition.x > -0.05f);
+        Assert.Equal(0, Find("Mole").transform.localPosition.x);
+        Assert.Equal(0.5f, Find("Mole 2").transform.localPosition.x);
 
         // A hazard kills an enemy without counting as the player's kill.
         Run("touch Enemy (1) Lava");

@@ -186,6 +186,7 @@ public class MechanicsTests : GameTest
         Start("W5L1", () =>
         {
             Obj("Roof", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(ClimbableRoof)).Tagged("Floor").At(0.4f, 1);
+            Obj("Roof 2", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(ClimbableRoof)).Tagged("Floor").At(3, 1);
             Obj("Crumbling Floor", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DisappearingFloor)).At(0.4f, 0);
         });
         UniversalControls controls = Get<UniversalControls>("Canvas");
@@ -226,6 +227,15 @@ public class MechanicsTests : GameTest
         Frames(360);
         Assert.True(floor.color.a >= 1);
         Assert.True(Get<BoxCollider2D>("Crumbling Floor").enabled);
+
+        // Another roof stops the first one's easing; leaving it, the speed comes all the way back.
+        Run("touch Roof 2 Liquid 2 stay");
+        Frames(60);
+        Assert.Equal(1, PlayerLiquidControl.defaultSpeed);
+        Run("touch Roof 2 Liquid 2");
+        Frames(3000);
+        Assert.Equal(2, PlayerLiquidControl.defaultSpeed);
+        Assert.DoesNotContain(Object.FindObjectsOfType<ClimbableRoof>(), r => r.lerpToNormalSpeed);
         NoErrors();
     }
 
@@ -242,6 +252,9 @@ public class MechanicsTests : GameTest
             slide.lerpSpeed = 0.5f;
             slide.disableY = true;
             Obj("Lift", null, typeof(BoxCollider2D), typeof(LinearTrackScript)).At(0, 6).GetComponent<LinearTrackScript>().points = new[] { new Vector3(0, 6), new Vector3(2, 6) };
+            LinearTrackScript fast = Obj("Fast Lift", null, typeof(BoxCollider2D), typeof(LinearTrackScript)).At(0, 7).GetComponent<LinearTrackScript>();
+            fast.points = new[] { new Vector3(0, 7), new Vector3(1, 7) };
+            fast.moveSpeed = 0.3f;
             Obj("Saw", null, typeof(SpriteRenderer), typeof(Spinner));
             Obj("Gear", null, typeof(SpriteRenderer), typeof(Spinner)).GetComponent<Spinner>().envi = true;
             Obj("Cube", null, typeof(SpriteRenderer), typeof(Spinner3D)).GetComponent<Spinner3D>().speedY = 3;
@@ -256,6 +269,7 @@ public class MechanicsTests : GameTest
         Assert.Equal(4, Find("Slide").transform.position.x, 2);
         Assert.Equal(3, Find("Slide").transform.position.y);
         Assert.Equal(0.65f, lift.position.x, 3);
+        Assert.Equal(1, Find("Fast Lift").transform.position.x);
         Assert.Equal(8 * 15, Quaternion.Angle(saw, Find("Saw").transform.rotation), 1);
         Assert.Equal(9.6f * 13, Quaternion.Angle(gear, Find("Gear").transform.rotation), 1);
         Assert.Equal(new Vector3(0, 39, 0), Find("Cube").transform.eulerAngles);
@@ -364,9 +378,11 @@ public class MechanicsTests : GameTest
         // The pit takes what moves and leaves the static; the gong sounds for the player only.
         Run("touch Pit Ledge");
         Run("touch Pit Barrel");
+        Run("touch Pit Liquid 3");
         Frames(1);
         Assert.NotNull(Find("Ledge"));
         Assert.Null(Find("Barrel"));
+        Assert.NotNull(Find("Liquid 3"));
         Run("touch Gong Ledge");
         Frames(1);
         Assert.False(Get<AudioSource>("Gong").isPlaying);

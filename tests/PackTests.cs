@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Host.Kit;
 
 /// <summary>The companion pack (LP1) and the reset pack (LP2): timer, primary actions, buttons, doors, endings and music.</summary>
 public class PackTests : GameTest
@@ -50,9 +51,12 @@ public class PackTests : GameTest
     [InlineData("LP1L23", 2)]
     public void PrimaryActionFollowsThePhase(string scene, int primary)
     {
-        Start(scene);
+        Start(scene, () => Obj("Ignore Jump", null, typeof(BoxCollider2D)).At(3, 0.5f));
         Assert.Equal(primary, Get<UniversalControls>("Canvas").levelPack1Primary);
         RealCompanion companion = Get<RealCompanion>("Real Companion");
+        Run("touch \"Real Companion\" \"Ignore Jump\"");
+        Frames(2);
+        Assert.False(companion.collisionWithJumpWall);
         Run("press RightArrow");
         Run("touch \"Real Companion\" \"Floor\" stay");
         Frames(5);
@@ -77,7 +81,13 @@ public class PackTests : GameTest
     [Fact]
     public void CheckpointAddsTimeOnceTheEnemyTakesItAndZeroStartsAgain()
     {
-        Start("LP1L3");
+        LP1Enemy super = null;
+        Start("LP1L3", () => super = Obj("Super Enemy", null, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(LP1Enemy)).At(6, 0.5f).GetComponent<LP1Enemy>().Set("superMode", true));
+        LP1Enemy enemy = Get<LP1Enemy>("LP1 Enemy");
+        float enemyX = enemy.transform.position.x, superX = super.transform.position.x;
+        Frames(10);
+        Assert.Equal(3 * (enemyX - enemy.transform.position.x), superX - super.transform.position.x, 3);
+
         int start = Timer.time;
         Run("touch \"Real Companion\" \"Real Companion Checkpoint\"");
         Frames(125);

@@ -44,6 +44,12 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Copy(original, null, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Copy(original, position, rotation, null); }
+
+        /// <summary>The components of type T on the active objects.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            return Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
+        }
     }
 
     public sealed class GameObject : Object
