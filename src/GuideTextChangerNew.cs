@@ -40,10 +40,10 @@ public class GuideTextChangerNew : MonoBehaviour {
         if (keyboard == true && !Application.isMobilePlatform)
         {
             //First, check if a controller is detected. If there is, close this object.
-            if (Input.GetJoystickNames().Length > 0)
+            if (System.Array.Exists(Input.GetJoystickNames(), name => name != ""))
             {
-                // Any entry in the joystick name list counts as a controller, so keyboard hints
-                // disappear as soon as the list is non-empty.
+                // Any named entry in the joystick name list counts as a controller; an unplugged
+                // one leaves an empty name, which does not.
                 Destroy(this.gameObject);
             }
 
@@ -97,10 +97,10 @@ public class GuideTextChangerNew : MonoBehaviour {
         if (controller == true && !Application.isMobilePlatform)
         {
             //First, check if a controller is detected. If there is NOT, close this object.
-            if (Input.GetJoystickNames().Length <= 0)
+            if (!System.Array.Exists(Input.GetJoystickNames(), name => name != ""))
             {
                 // Controller hints are the mirror of keyboard hints: they are removed when the
-                // joystick name list is empty.
+                // joystick name list holds no named entry.
                 Destroy(this.gameObject);
             }
 

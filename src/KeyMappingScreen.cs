@@ -332,10 +332,12 @@ public class KeyMappingScreen : MonoBehaviour
         // Navigation events are off during capture so arrow keys or a stick pressed as the new
         // binding do not move the selection.
         GameObject.Find("EventSystem").GetComponent<EventSystem>().sendNavigationEvents = false;
-        // Same two-step wait, but on holdingDownKey from OnGUI. First the key that chose this
-        // entry, such as Enter, must come up, then the next recorded KeyDown ends the wait.
+        // Same two-step wait, but on holdingDownKey from OnGUI. OnGUI records the key that chose
+        // this entry, such as Enter, later in this frame, so the wait starts at the frame's end.
+        // First that key must come up, then the next recorded KeyDown ends the wait.
         // holdingDownKey and inputsAndStuff are set together, so the value read after this is
         // never the empty start value.
+        yield return new WaitForEndOfFrame();
         while (holdingDownKey == true)
         {
             yield return new WaitForEndOfFrame();
@@ -470,13 +472,16 @@ public class KeyMappingScreen : MonoBehaviour
             yield return new WaitForEndOfFrame();
         }
         // Input.anyKey also counts keyboard keys and mouse buttons, so any of those ends this
-        // wait. If no joystick button from 0 to 13 is down in that frame, an empty string is
-        // stored and shown as "Incompatible Controller".
+        // wait. If no joystick button from 0 to 13 is down in that frame, the binding is kept.
         while (Input.anyKey == false)
         {
             yield return new WaitForEndOfFrame();
         }
-        ChangeKeyMapping(GetAllInput(true));
+        string pressedButton = GetAllInput(true);
+        if (pressedButton != "")
+        {
+            ChangeKeyMapping(pressedButton);
+        }
         if (selectedMapping == "jumpButtonController")
         {
             GameObject.Find("Jump Controller Parent").GetComponent<Button>().interactable = true;

@@ -44,7 +44,7 @@ public class NewsNotification : MonoBehaviour
         //Get current news version
         int currentNewsVersion = PlayerPrefs.GetInt("NewsVersion");
 
-        UnityWebRequest versionRequest = UnityWebRequest.Get(versionURL);
+        using UnityWebRequest versionRequest = UnityWebRequest.Get(versionURL);
         yield return versionRequest.SendWebRequest();
 
         if (versionRequest.result != UnityWebRequest.Result.Success)
@@ -73,7 +73,7 @@ public class NewsNotification : MonoBehaviour
     //Process news
     IEnumerator GetNews()
     {
-        UnityWebRequest newsRequest = UnityWebRequest.Get(newsURL);
+        using UnityWebRequest newsRequest = UnityWebRequest.Get(newsURL);
         yield return newsRequest.SendWebRequest();
 
         if (newsRequest.result != UnityWebRequest.Result.Success)

@@ -123,9 +123,9 @@ public class TitleScreen : MonoBehaviour {
         SetNavigation(GameObject.Find("World 8 Button").GetComponent<Button>(), null, GameObject.Find("Level 1").GetComponent<Button>(), null, null);
         SetNavigation(GameObject.Find("World 9 Button").GetComponent<Button>(), null, GameObject.Find("Level 1").GetComponent<Button>(), null, null);
         try {
-            SetNavigation(null, GameObject.Find("World 1 Companion Button").GetComponent<Button>(), GameObject.Find("Companion Level 1").GetComponent<Button>(), null, null);
-            SetNavigation(null, GameObject.Find("World 2 Companion Button").GetComponent<Button>(), GameObject.Find("Companion Level 1").GetComponent<Button>(), null, null);
-            SetNavigation(null, GameObject.Find("World 3 Companion Button").GetComponent<Button>(), GameObject.Find("Companion Level 1").GetComponent<Button>(), null, null);
+            SetNavigation(GameObject.Find("World 1 Companion Button").GetComponent<Button>(), null, GameObject.Find("Companion Level 1").GetComponent<Button>(), null, null);
+            SetNavigation(GameObject.Find("World 2 Companion Button").GetComponent<Button>(), null, GameObject.Find("Companion Level 1").GetComponent<Button>(), null, null);
+            SetNavigation(GameObject.Find("World 3 Companion Button").GetComponent<Button>(), null, GameObject.Find("Companion Level 1").GetComponent<Button>(), null, null);
         } catch {}
         SetNavigation(GameObject.Find("Level Pack 0 Button").GetComponent<Button>(), GameObject.Find("Level 10").GetComponent<Button>(), null, null, null);
         SetNavigation(GameObject.Find("Level Pack 1 Button").GetComponent<Button>(), GameObject.Find("Level 10").GetComponent<Button>(), null, null, null);
@@ -304,7 +304,7 @@ public class TitleScreen : MonoBehaviour {
         }
 
         while (Mathf.Round(worldInfo.localPosition.x) > 200) {
-            worldInfo.localPosition = new Vector3(Mathf.Lerp(worldInfo.localPosition.x, 200, menuAnimationSpeed), worldInfo.localPosition.y, worldInfo.localPosition.z);
+            worldInfo.localPosition = new Vector3(Mathf.Lerp(worldInfo.localPosition.x, 200, menuAnimationSpeed * Time.deltaTime), worldInfo.localPosition.y, worldInfo.localPosition.z);
             yield return new WaitForEndOfFrame();
         }
 
@@ -388,8 +388,9 @@ public class TitleScreen : MonoBehaviour {
         levelListCompanion.gameObject.SetActive(false);
         levelSelectCanvas.SetActive(false);
         
+        // The canvas is inactive now, so Level 1 is reached through its list, not by name.
         if (Application.isMobilePlatform) {
-            GameObject.Find("Level 1").GetComponent<Button>().Select();
+            levelListDefault.Find("Level 1").GetComponent<Button>().Select();
         }
         if (Input.GetJoystickNames().Length != 0) {
             GameObject.Find("Start Button").GetComponent<Button>().Select();
@@ -488,14 +489,16 @@ public class TitleScreen : MonoBehaviour {
             yield return new WaitForEndOfFrame();
         }
         worldList.gameObject.SetActive(false);
+        worldListReset.gameObject.SetActive(false);
         while (Mathf.Round(levelListDefault.localPosition.x) > -1000 || Mathf.Round(levelListReset.localPosition.x) > -1000) {
             levelListDefault.localPosition = new Vector3(Mathf.Lerp(levelListDefault.localPosition.x, -1000, menuAnimationSpeed * Time.deltaTime), levelListDefault.localPosition.y, levelListDefault.localPosition.z);
             levelListReset.localPosition = new Vector3(Mathf.Lerp(levelListReset.localPosition.x, -1000, menuAnimationSpeed * Time.deltaTime), levelListReset.localPosition.y, levelListReset.localPosition.z);
             yield return new WaitForEndOfFrame();
         }
         levelListDefault.gameObject.SetActive(false);
-        // Called once the other level lists have left and the default list is deactivated, before
-        // the companion list slides in.
+        levelListReset.gameObject.SetActive(false);
+        // Called once the other level lists have left and are deactivated, before the companion
+        // list slides in.
         GameObject.Find("Level Select Canvas").GetComponent<LevelSelectMenu>().ChangeWorld(10);
 
         while (Mathf.Round(levelListCompanion.localPosition.x) < -100) {

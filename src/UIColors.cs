@@ -218,13 +218,13 @@ public class UIColors : MonoBehaviour {
 					currentColorSecondary = packColor1Secondary;
 				}
 			} else if (GameObject.Find("Level Select Canvas").GetComponent<LevelSelectMenu>().pack == 2) {
-				// Same as pack 1 with a floor of 40. Only world 40 sets targets here.
+				// Same as pack 1 with a floor of 40, in pack 2's colours. Only world 40 sets targets here.
 				if (GameObject.Find("Level Select Canvas").GetComponent<LevelSelectMenu>().world < 40)
 					GameObject.Find("Level Select Canvas").GetComponent<LevelSelectMenu>().world = 40;
 
 				if (GameObject.Find("Level Select Canvas").GetComponent<LevelSelectMenu>().world == 40) {
-					currentColor = packColor1;
-					currentColorSecondary = packColor1Secondary;
+					currentColor = packColor2;
+					currentColorSecondary = packColor2Secondary;
 				}
 			}
 		} else {

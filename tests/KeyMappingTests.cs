@@ -36,7 +36,11 @@ public class KeyMappingTests : GameTest
     {
         Start("Main Menu");
         OpenKeyMapping();
+        // Chosen with Enter, which is not taken as the new key.
+        Run("press Return");
         Run("click Jump Key Main Parent");
+        Frames(1);
+        Run("release Return");
         Frames(1);
         Assert.False(Get<Button>("Jump Key Main Parent").interactable);
         Run("tap W");
@@ -71,7 +75,7 @@ public class KeyMappingTests : GameTest
 
     [Theory]
     [InlineData("joystick button 3", "Y")]
-    [InlineData("Z", "Incompatible Controller")] // a key ends the wait with no button held: "" is stored
+    [InlineData("Z", "A")] // a key ends the wait with no button held: the binding stays
     public void ControllerButtonIsCapturedAndShownByItsPadName(string press, string label)
     {
         Start("Main Menu");
@@ -85,7 +89,7 @@ public class KeyMappingTests : GameTest
         Frames(1);
         Run("tap " + press);
         Frames(1);
-        string button = press.StartsWith("joystick") ? press : "";
+        string button = press.StartsWith("joystick") ? press : "joystick button 0";
         Assert.Equal(label, Get<Text>("Jump Controller Text").text);
         Assert.Equal(button, Get<PlayerControlsManager>("Player Controls Manager").jumpButtonController);
         Assert.Equal(button, PlayerPrefs.GetString("JumpButtonController"));

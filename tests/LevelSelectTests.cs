@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine.UI;
@@ -66,6 +67,14 @@ public class LevelSelectTests : GameTest
         Assert.Equal("World 1", Label("World Name"));
         Assert.NotNull(Find("Level 1"));
         Assert.Null(Find("Companion Level 1"));
+
+        // On a phone, leaving selects the hidden Level 1.
+        Environment.SetEnvironmentVariable(UnityEngine.Application.PlatformVariable, "Android");
+        LevelSelect();
+        Run("click Level Select Back Button");
+        Frames(200);
+        Assert.Null(Find("Level Select Canvas"));
+        Assert.Equal("Level 1", UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject.name);
         NoErrors();
     }
 

@@ -11,7 +11,7 @@ namespace UnityEngine.Networking
         public string text { get; internal set; } = "";
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         public const string RedirectVariable = "PROGRAM_WEB_REDIRECT";
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
@@ -53,5 +53,8 @@ namespace UnityEngine.Networking
             }
             return new AsyncOperation { isDone = true, progress = 1 };
         }
+
+        /// <summary>Nothing is held between requests here.</summary>
+        public void Dispose() { }
     }
 }
