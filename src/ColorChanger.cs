@@ -43,8 +43,7 @@ public class ColorChanger : MonoBehaviour
         string levelName;
         // The scene is read once in Start, so an object that persists into a new scene keeps the
         // tint of the scene it started in.
-        Scene scene = SceneManager.GetActiveScene(); 
-        levelName = scene.name;
+        levelName = SceneManager.GetActiveScene().name;
         // The match is exact and case-sensitive on the active scene name. A scene that is renamed,
         // or added without a matching case, falls to default and keeps its authored colours.
         switch (levelName)

@@ -47,8 +47,7 @@ public class Flipper : MonoBehaviour
             {
                 // It returns at 1 degree per step, then snaps the last sub-degree so the rotation
                 // equals the rest pose exactly.
-                Quaternion temp = Quaternion.RotateTowards(transform.rotation, defaultRotation, 1f);
-                transform.rotation = temp;
+                transform.rotation = Quaternion.RotateTowards(transform.rotation, defaultRotation, 1f);
                 if(Quaternion.Angle(transform.rotation, defaultRotation) < 1f)
                     transform.rotation = defaultRotation;
             }

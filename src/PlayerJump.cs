@@ -74,11 +74,7 @@ public class PlayerJump : MonoBehaviour
             // particle.
             if (this.gameObject.name == "Liquid 0")
             {
-                var pitch = 0f;
-
-                pitch = Random.Range(1f, 1.2f);
-
-                GetComponent<AudioSource>().pitch = pitch;
+                GetComponent<AudioSource>().pitch = Random.Range(1f, 1.2f);
 
                 GetComponent<AudioSource>().Play();
             }
