@@ -12,18 +12,17 @@ public class LevelIntroText : MonoBehaviour
     // Start is called before the first frame update
     public void Start()
     {
-        string text;
+        string levelName;
         // Start runs once per enabled component, so the title reflects whichever scene was active
         // at that moment. With additively loaded scenes, this is the active scene, which need not
         // be the scene holding this object. If this object survives a scene load, the text is not
         // refreshed for the new scene.
-        Scene currentScene = SceneManager.GetActiveScene();
-        text = currentScene.name;
+        levelName = SceneManager.GetActiveScene().name;
 
         // Matching is exact and case-sensitive on the whole name, so "W1L10" never falls into the
         // "W1L1" case and "w1l1" matches nothing. A name with no case leaves the text as it was
         // set in the editor, and no error is raised.
-        switch (text)
+        switch (levelName)
         {
             // Each case maps "W<world>L<level>" to "Level <world>-<level>", so "W3L10" becomes
             // "Level 3-10". Adding or renaming a scene needs a matching case here, or its title

@@ -140,13 +140,13 @@ public class RealCompanion : MonoBehaviour {
 		}
 	}
 
-	public void OnTriggerEnter2D(Collider2D t) {
-		if (t.gameObject.CompareTag("Fire")) {
+	public void OnTriggerEnter2D(Collider2D c) {
+		if (c.gameObject.CompareTag("Fire")) {
 			Die();
 		}
 		// Comparing with the current spawn stops the same checkpoint from granting time twice.
-		if (t.gameObject.name == "Real Companion Checkpoint" && spawnPoint != t.gameObject.GetComponent<Transform>().position) {
-			spawnPoint = t.gameObject.GetComponent<Transform>().position;
+		if (c.gameObject.name == "Real Companion Checkpoint" && spawnPoint != c.gameObject.GetComponent<Transform>().position) {
+			spawnPoint = c.gameObject.GetComponent<Transform>().position;
 			ExtraTime(15);
 		}
 	}
@@ -158,7 +158,7 @@ public class RealCompanion : MonoBehaviour {
 			movementAllowed = false;
 			collisionAmount = 0;
 
-			r.AddForce(new Vector2(0f, (float)jumpPower), ForceMode2D.Impulse);
+			r.AddForce(new Vector2(0f, jumpPower), ForceMode2D.Impulse);
 
 			// Bloom pulse goes from 0.5 down by 0.02 per tick, about 12 ticks, then is pinned to
 			// 0.27 to undo the overshoot.
@@ -176,10 +176,10 @@ public class RealCompanion : MonoBehaviour {
 	public IEnumerator Boost() {
 		// Left wins when both directions are held. With neither held, nothing happens.
 		if (goLeft == true) {
-			r.AddForce(new Vector2((float)-boostPower, 0f), ForceMode2D.Impulse);
+			r.AddForce(new Vector2(-boostPower, 0f), ForceMode2D.Impulse);
 		}
 		else if (goRight == true) {
-			r.AddForce(new Vector2((float)boostPower, 0f), ForceMode2D.Impulse);
+			r.AddForce(new Vector2(boostPower, 0f), ForceMode2D.Impulse);
 		}
 
 		if (goLeft == true || goRight == true) {
