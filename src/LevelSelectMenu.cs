@@ -1564,8 +1564,7 @@ public class LevelSelectMenu : MonoBehaviour
 	{
 		GameObject.Find("Loading Text").GetComponent<Text>().enabled = true;
 		GameObject.Find("Loading Text").GetComponent<Text>().text = "Loading...";
-		int worldResetString = this.world;
-		if (worldResetString == 40)
+		if (this.world == 40)
 		{
 			// Room 10 is the entry point of the reversed pack and needs no counter. The early
 			// return keeps the switch below from running for it.

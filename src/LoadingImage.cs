@@ -10,7 +10,7 @@ public class LoadingImage : MonoBehaviour
     public bool deathFade;
     public Image image;
     public float speed = 0.01f;
-    public static Color color1 = new Color((float)(26f/255f), (float)(165f/255f), (float)(221f/255f), 1);
+    public static Color color1 = new Color(26f/255f, 165f/255f, 221f/255f, 1);
     public static Color color2 = new Color(0.102f, 0.647f, 0.867f, 1);
     public static Color color3 = new Color(0.2412414f, 0.748f, 0.7132353f, 1);
 

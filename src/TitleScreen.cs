@@ -80,9 +80,9 @@ public class TitleScreen : MonoBehaviour {
 
         // This is used to make sure that the screens, aside from the title screen, are out of position. Because Unity is weird sometimes.
         titleScreen.localPosition = new Vector3(titleScreen.localPosition.x, 0, titleScreen.localPosition.z);
-        creditsScreen.localPosition = new Vector3(creditsScreen.localPosition.x, (float)screenAwayYAxis, creditsScreen.localPosition.z);
-        settingsScreen.localPosition = new Vector3(settingsScreen.localPosition.x, (float)screenAwayYAxis, settingsScreen.localPosition.z);
-        extrasScreen.localPosition = new Vector3(extrasScreen.localPosition.x, (float)screenAwayYAxis, extrasScreen.localPosition.z);
+        creditsScreen.localPosition = new Vector3(creditsScreen.localPosition.x, screenAwayYAxis, creditsScreen.localPosition.z);
+        settingsScreen.localPosition = new Vector3(settingsScreen.localPosition.x, screenAwayYAxis, settingsScreen.localPosition.z);
+        extrasScreen.localPosition = new Vector3(extrasScreen.localPosition.x, screenAwayYAxis, extrasScreen.localPosition.z);
 
         // Instantiate names the copy "Music(Clone)", so this finds a music object left over from
         // an earlier load. It is replayed instead of spawned twice. Unity's == false is true both
@@ -105,8 +105,7 @@ public class TitleScreen : MonoBehaviour {
         else {
             // On mobile the exit button stays in the scene but is moved 10000 units up, out of
             // view.
-            RectTransform exitRect = GameObject.Find("Exit Button").GetComponent<RectTransform>();
-            exitRect.position += new Vector3(0, 10000);
+            GameObject.Find("Exit Button").GetComponent<RectTransform>().position += new Vector3(0, 10000);
             Destroy(GameObject.Find("Map Controls"));
         }
 
